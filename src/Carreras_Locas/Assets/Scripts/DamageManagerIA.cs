@@ -51,7 +51,7 @@ public class DamageManagerIA : MonoBehaviour {
 			if(gameObject.name == "PlayerIA"){
 				script_gestion_items.ActivarItem(transform);
 				if(efecto_explosion)
-					script_pool_manager.ActivarExplosion(transform.TransformPoint(3, 0, 0));
+					script_pool_manager.ActivarExplosion_0(transform.TransformPoint(3, 0, 0));
 				VariablesGlobales.coches_eliminados++;
 				script_control_monoplaza_ia.enabled = false;
 				script_efectos_monoplaza_ia.enabled = false;
@@ -67,7 +67,7 @@ public class DamageManagerIA : MonoBehaviour {
 				rigidbody.mass = 10000;
 				rigidbody.useGravity = true;
 				if(efecto_explosion)
-					script_pool_manager.ActivarExplosion(gameObject.transform.position);
+					script_pool_manager.ActivarExplosion_0(gameObject.transform.position);
 				VariablesGlobales.helicopteros_eliminados++;
 				script_elementos_player.GetParticulasImpactosDisparoHelicopterosIA().SetActive(false);
 				script_helicoptero_ia.enabled = false;
@@ -82,7 +82,7 @@ public class DamageManagerIA : MonoBehaviour {
 				rigidbody.mass = 10000;
 				rigidbody.useGravity = true;
 				if(efecto_explosion)
-					script_pool_manager.ActivarExplosion(gameObject.transform.position);
+					script_pool_manager.ActivarExplosion_0(gameObject.transform.position);
 				VariablesGlobales.drones_eliminados++;
 				script_drone_cazador_ia.enabled = false;
 				script_barra_salud_ia.enabled = false;
@@ -95,7 +95,7 @@ public class DamageManagerIA : MonoBehaviour {
 	}
 	public IEnumerator AeronaveAbatida (){
 		yield return new WaitForSeconds(2);
-		script_pool_manager.ActivarExplosion(gameObject.transform.position);
+		script_pool_manager.ActivarExplosion_0(gameObject.transform.position);
 		transform.parent.gameObject.SetActive(false);
 	}
 	public IEnumerator RestaurarCocheIA (){

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 [System.Serializable]
 public class MenuAjustes_Y_Pausa : MonoBehaviour {
 	

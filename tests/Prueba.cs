@@ -1,0 +1,40 @@
+using UnityEngine;
+using Xunit;
+
+// El motor es uno para todo el proceso: las pruebas corren una tras otra
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Cada prueba empieza con las escenas del ejemplo registradas, sin preferencias ni entrada
+public abstract class Prueba {
+
+	protected Prueba () {
+		Escenas.Registrar();
+		PlayerPrefs.DeleteAll();
+		Motor.errores.Clear();
+		Time.timeScale = 1;
+		AudioListener.volume = 1;
+		Input.touches = new Touch[0];
+		Input.acceleration = Vector3.zero;
+		Application.salir = false;
+		Application.systemLanguage = SystemLanguage.Spanish;
+		Random.seed = 7;
+	}
+
+	protected static void Escena (string nombre) {
+		Motor.CargarEscena(nombre);
+		Motor.Frame();
+	}
+
+	protected static void Toca (string nombre) {
+		Sesion.Pulsar(Sesion.Centro(nombre), 0);
+	}
+
+	protected static T Buscar<T> (string nombre) where T : Component {
+		return Sesion.Buscar(nombre).GetComponent<T>();
+	}
+
+	protected static bool Visible (string nombre) {
+		GameObject go = GameObject.Find(nombre);
+		return go != null && go.GetComponent<GUITexture>().enabled;
+	}
+}
