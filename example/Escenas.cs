@@ -4,6 +4,9 @@ using static Construir;
 // Las escenas del juego, por los nombres con los que el código las carga
 public static class Escenas {
 
+	// El servidor de puntuaciones al que apuntan el resultado de la carrera y la sala de campeones
+	public static string url_puntuaciones = "http://127.0.0.1:9/";
+
 	public static void Registrar () {
 		Registrar("ESCENA_PRESENTACION", () => Logica<EscenaPresentacion>());
 		Registrar("ESCENA_INTRODUCIR_NOMBRE_SESION", () => Logica<EscenaIntroducirNombre>());
@@ -17,7 +20,7 @@ public static class Escenas {
 		Registrar("ESCENA_PRECARGA", () => Inactivos(Logica<EscenaPrecarga>().gui_loading));
 		Registrar("ESCENA_RESULTADO_CARRERA", ResultadoCarrera);
 		Registrar("ESCENA_LISTADO_CLASIFICACION", () => Logica<EscenaListadoClasificacion>());
-		Registrar("ESCENA_SALA_DE_CAMPEONES", () => Logica<EscenaSalaCampeones>());
+		Registrar("ESCENA_SALA_DE_CAMPEONES", () => Logica<EscenaSalaCampeones>().url_highscores = url_puntuaciones);
 		// Los anuncios no se reconstruyen: el intersticial sigue al menú principal
 		Registrar("ESCENA_INTERMEDIA_INTERSTICIAL", () => Application.LoadLevel("MENU_PRINCIPAL"));
 		for (int i = 0; i < 18; i++)
@@ -54,6 +57,7 @@ public static class Escenas {
 
 	static void ResultadoCarrera () {
 		EscenaResultadoCarrera escena = Logica<EscenaResultadoCarrera>();
+		escena.url_highscores = url_puntuaciones;
 		escena.gameObject.AddComponent<PuntuacionesCarrera>();
 		Hijos(escena.botones_hud_normal, escena.boton_ver_clasificacion, escena.boton_menu_principal, escena.boton_sala_de_campeones,
 			escena.guitext_boton_ver_clasificacion, escena.guitext_boton_menu_principal, escena.guitext_boton_sala_de_campeones);

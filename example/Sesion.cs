@@ -128,8 +128,11 @@ public class Sesion {
 			salida.WriteLine("  texturas: " + texturas);
 		// Lo que OnGUI dibujó, una línea por fila
 		string gui = "";
-		foreach (ElementoGUI e in GUI.dibujado)
-			gui += e.tipo == "fila" ? "\n   " : (gui == "" || gui.EndsWith(" ") ? "" : " | ") + e;
+		string separador = "";
+		foreach (ElementoGUI e in GUI.dibujado) {
+			gui += e.tipo == "fila" ? "\n   " : separador + e;
+			separador = e.tipo == "fila" ? "" : " | ";
+		}
 		if (gui != "")
 			salida.WriteLine("  OnGUI: " + gui.TrimEnd());
 		for (; errores_mostrados < Motor.errores.Count; errores_mostrados++)

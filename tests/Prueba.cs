@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -31,6 +32,25 @@ public abstract class Prueba {
 
 	protected static T Buscar<T> (string nombre) where T : Component {
 		return Sesion.Buscar(nombre).GetComponent<T>();
+	}
+
+	// Las filas de etiquetas que OnGUI dibujó en el último frame
+	protected static List<List<string>> Filas () {
+		List<List<string>> filas = new List<List<string>> { new List<string>() };
+		foreach (ElementoGUI e in GUI.dibujado)
+			if (e.tipo == "fila")
+				filas.Add(new List<string>());
+			else if (e.tipo == "etiqueta")
+				filas[filas.Count - 1].Add(e.texto);
+		return filas.FindAll(f => f.Count > 0);
+	}
+
+	// El coche (por su etiqueta) pasa por los puntos de control siguientes, uno por frame
+	protected static void Cruzar (string coche, int desde, int veces) {
+		for (int k = desde; k < desde + veces; k++) {
+			Motor.Contacto(Sesion.Buscar(coche), Sesion.Buscar("PuntoControl_" + k % 10));
+			Motor.Frame();
+		}
 	}
 
 	protected static bool Visible (string nombre) {

@@ -120,6 +120,8 @@ namespace UnityEngine
 		public static void BeginVertical(params GUILayoutOption[] opciones) { }
 		public static void EndVertical() { }
 		public static void Space(float pixeles) { }
+		public static Vector2 BeginScrollView(Vector2 posicion, params GUILayoutOption[] opciones) { return posicion; }
+		public static void EndScrollView() { }
 		public static void Label(string texto, params GUILayoutOption[] opciones) { GUI.Anotar("etiqueta", texto); }
 
 		public static float HorizontalSlider(float valor, float min, float max, params GUILayoutOption[] opciones)

@@ -74,6 +74,7 @@ public class EscenaResultadoCarrera : MonoBehaviour
 	
 	//High score
 	private bool datos_recibidos;
+	public string url_highscores = "http://www.highscores.example/Unity3D/HighScoreFinalRace.php"; //Servidor de puntuaciones
 	
 	//Input position
 	private Vector2 input_position;
@@ -136,6 +137,8 @@ public class EscenaResultadoCarrera : MonoBehaviour
 			hud_perdedor_campeonato.SetActive(false);
 		} //Fin IF CAMPEONATO GANADO
  	
+		//Enviamos la puntuacion de la carrera al servidor de puntuaciones
+		StartCoroutine(submit_highscore(PlayerPrefs.GetString("NombrePiloto"), script_puntuaciones_carrera.GetPuntuacionTotalPlayerUltimaCarrera().ToString()));
 	} //Fin START
 	
 	
@@ -202,7 +205,7 @@ public class EscenaResultadoCarrera : MonoBehaviour
 	    form.AddField ("action", "submit_highscore");
 	    form.AddField ("name", player_name);
 	    form.AddField ("score", player_score);
-	    string url = "http://www.highscores.example/Unity3D/HighScoreFinalRace.php";
+	    string url = url_highscores;
 
         WWW w = new WWW(url, form);
 

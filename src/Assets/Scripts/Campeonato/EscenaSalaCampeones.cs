@@ -49,6 +49,9 @@ public class EscenaSalaCampeones : MonoBehaviour
 	//Input position
 	private Vector2 input_position;
 	
+	//Servidor de puntuaciones
+	public string url_highscores = "http://www.highscores.example/Unity3D/HighScoreFinalRace.php";
+	
 	
 	//AWAKE
 	public void Awake ()
@@ -68,7 +71,8 @@ public class EscenaSalaCampeones : MonoBehaviour
 	// Use this for initialization
 	public void Start () 
 	{
-	
+		//Pedimos la tabla de puntuaciones al servidor
+		StartCoroutine(show_highscore());
 	} //Fin START
 	
 	
@@ -135,7 +139,30 @@ public class EscenaSalaCampeones : MonoBehaviour
 	//ON GUI
 	public void OnGUI ()
 	{
-        
+		GUILayout.BeginArea(new Rect(Screen.width * 0.1f, Screen.height * 0.3f, Screen.width * 0.8f, Screen.height * 0.55f));
+		posicion_scroll = GUILayout.BeginScrollView(posicion_scroll);
+		
+		//Cabecera de la tabla
+		GUILayout.BeginHorizontal();
+		GUI.skin = mi_skin_tabla_cabecera;
+		GUILayout.Label("POSICION", GUILayout.Width(ancho_fila));
+		GUILayout.Label("PILOTO", GUILayout.Width(ancho_fila));
+		GUILayout.Label("PUNTOS", GUILayout.Width(ancho_fila));
+		GUILayout.EndHorizontal();
+		
+		//Una fila por puntuacion: posicion, nombre y puntos
+		GUI.skin = mi_skin_tabla;
+		for(int i = 0; i < numero_scores; i++)
+		{
+			GUILayout.BeginHorizontal();
+			GUILayout.Label(received_data[i * 3].ToString(), GUILayout.Width(ancho_fila));
+			GUILayout.Label(received_data[i * 3 + 1].ToString(), GUILayout.Width(ancho_fila));
+			GUILayout.Label(received_data[i * 3 + 2].ToString(), GUILayout.Width(ancho_fila));
+			GUILayout.EndHorizontal();
+		}
+		
+		GUILayout.EndScrollView();
+		GUILayout.EndArea();
 	} //Fin ON GUI
 
 
@@ -144,7 +171,7 @@ public class EscenaSalaCampeones : MonoBehaviour
     {
         WWWForm form = new WWWForm();
         form.AddField("action", "show_highscore");
-        string url = "http://www.highscores.example/Unity3D/HighScoreFinalRace.php";
+        string url = url_highscores;
 
         WWW w = new WWW(url, form);
 
