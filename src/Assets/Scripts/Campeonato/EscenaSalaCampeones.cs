@@ -155,9 +155,8 @@ public class EscenaSalaCampeones : MonoBehaviour
 		for(int i = 0; i < numero_scores; i++)
 		{
 			GUILayout.BeginHorizontal();
-			GUILayout.Label(received_data[i * 3].ToString(), GUILayout.Width(ancho_fila));
-			GUILayout.Label(received_data[i * 3 + 1].ToString(), GUILayout.Width(ancho_fila));
-			GUILayout.Label(received_data[i * 3 + 2].ToString(), GUILayout.Width(ancho_fila));
+			for(int campo = 0; campo < 3; campo++)
+				GUILayout.Label(received_data[i * 3 + campo].ToString(), GUILayout.Width(ancho_fila));
 			GUILayout.EndHorizontal();
 		}
 		
