@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Canceled }
 
 	public struct Touch
 	{
@@ -52,7 +52,7 @@ namespace UnityEngine
 		public static int height = 720;
 	}
 
-	public enum SystemLanguage { Spanish, English, French, German, Italian }
+	public enum SystemLanguage { Spanish, English, French }
 
 	public static class Application
 	{

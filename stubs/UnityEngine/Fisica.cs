@@ -4,7 +4,7 @@
 // Unity is the host of the game and is not rebuilt.
 namespace UnityEngine
 {
-	public enum ForceMode { Force, VelocityChange }
+	public enum ForceMode { VelocityChange }
 
 	public enum RigidbodyConstraints { None, FreezeAll }
 
@@ -17,7 +17,7 @@ namespace UnityEngine
 
 		public void AddForce(Vector3 fuerza, ForceMode modo)
 		{
-			velocity += modo == ForceMode.VelocityChange ? fuerza : fuerza / mass * Time.fixedDeltaTime;
+			velocity += fuerza;
 		}
 
 		// La onda empuja desde el centro (bajado upwardsModifier), menos cuanto más lejos, nada fuera del radio

@@ -31,11 +31,11 @@ namespace UnityEngine
 		}
 	}
 
-	public enum TextAnchor { UpperLeft, MiddleCenter }
+	public enum TextAnchor { MiddleCenter }
 
 	public class RectOffset
 	{
-		public int left, right, top, bottom;
+		public int right, top;
 	}
 
 	public class GUIStyleState

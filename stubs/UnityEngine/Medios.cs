@@ -15,7 +15,7 @@ namespace UnityEngine
 		public float length;
 	}
 
-	public enum AudioRolloffMode { Logarithmic, Custom }
+	public enum AudioRolloffMode { Custom }
 
 	public sealed class AudioSource : Behaviour
 	{
@@ -52,7 +52,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum LightShadows { None, Hard, Soft }
+	public enum LightShadows { None, Soft }
 
 	public sealed class Light : Behaviour
 	{
@@ -60,7 +60,7 @@ namespace UnityEngine
 		public LightShadows shadows = LightShadows.Soft;
 	}
 
-	public enum FogMode { Linear, Exponential, ExponentialSquared }
+	public enum FogMode { Exponential }
 
 	public static class RenderSettings
 	{

@@ -334,71 +334,52 @@ namespace UnityEngine
 		class Rutina
 		{
 			public MonoBehaviour dueno;
-			public readonly Stack<IEnumerator> pila = new Stack<IEnumerator>();
-			public object espera;
+			public IEnumerator pasos;
 			public float hasta;
 			public int frame_espera;
-			public Coroutine coroutine = new Coroutine();
 		}
 
 		internal static Coroutine IniciarRutina(MonoBehaviour mb, IEnumerator e)
 		{
-			Rutina r = new Rutina { dueno = mb };
-			r.pila.Push(e);
+			Rutina r = new Rutina { dueno = mb, pasos = e };
 			rutinas.Add(r);
 			Avanzar(r);
-			return r.coroutine;
+			return new Coroutine();
 		}
 
 		// Corre la rutina hasta su próximo yield
 		static void Avanzar(Rutina r)
 		{
-			while (r.pila.Count > 0)
+			bool sigue;
+			try
 			{
-				bool sigue;
-				try
-				{
-					sigue = r.pila.Peek().MoveNext();
-				}
-				catch (Exception e)
-				{
-					Registrar(e, r.dueno);
-					sigue = false;
-					r.pila.Clear();
-				}
-				if (!sigue)
-				{
-					if (r.pila.Count > 0)
-						r.pila.Pop();
-					continue;
-				}
-				object actual = r.pila.Peek().Current;
-				if (actual is IEnumerator)
-				{
-					r.pila.Push((IEnumerator)actual);
-					continue;
-				}
-				r.espera = actual;
-				r.frame_espera = frame;
-				if (actual is WaitForSeconds)
-					r.hasta = Time.time + ((WaitForSeconds)actual).segundos;
+				sigue = r.pasos.MoveNext();
+			}
+			catch (Exception e)
+			{
+				Registrar(e, r.dueno);
+				sigue = false;
+			}
+			if (!sigue)
+			{
+				rutinas.Remove(r);
 				return;
 			}
-			r.coroutine.terminada = true;
-			rutinas.Remove(r);
+			r.frame_espera = frame;
+			if (r.pasos.Current is WaitForSeconds)
+				r.hasta = Time.time + ((WaitForSeconds)r.pasos.Current).segundos;
 		}
 
 		static void AvanzarRutinas()
 		{
 			foreach (Rutina r in rutinas.ToArray())
 			{
+				object espera = r.pasos.Current;
 				if (!rutinas.Contains(r) || r.frame_espera == frame)
 					continue;
-				if (r.espera is WaitForSeconds && Time.time < r.hasta)
+				if (espera is WaitForSeconds && Time.time < r.hasta)
 					continue;
-				if (r.espera is WWW && !((WWW)r.espera).Esperar())
-					continue;
-				if (r.espera is Coroutine && !((Coroutine)r.espera).terminada)
+				if (espera is WWW && !((WWW)espera).Esperar())
 					continue;
 				Avanzar(r);
 			}

@@ -47,8 +47,6 @@ namespace UnityEngine
 		{
 			Motor.Destruir(o);
 		}
-
-		public override string ToString() { return name; }
 	}
 
 	public sealed class GameObject : Object
@@ -321,14 +319,9 @@ namespace UnityEngine
 		}
 	}
 
-	public class YieldInstruction { }
+	public sealed class Coroutine { }
 
-	public sealed class Coroutine : YieldInstruction
-	{
-		internal bool terminada;
-	}
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float segundos;
 		public WaitForSeconds(float seconds) { segundos = seconds; }
