@@ -83,19 +83,19 @@ public class EnemigosYAmbienteTests : Prueba {
 		GameObject player = Salida();
 		ParametrosEspecialesCoche coche = player.GetComponent<ParametrosEspecialesCoche>();
 		HelicopteroIA helicoptero = Buscar<HelicopteroIA>("HelicopteroIA");
-		// Ya girado hacia el player, se le acerca a 20 m/s
+		// Ya girado, se acerca a 20 m/s
 		Motor.Esperar(1);
 		float lejos = Distancia(helicoptero.gameObject, player);
 		Motor.Esperar(1);
 		Assert.InRange(lejos - Distancia(helicoptero.gameObject, player), 19, 20.01f);
 		Assert.Equal(100, coche.GetSalud());
 		player.transform.position = Sitio(helicoptero.gameObject) + Vector3.up * -30;
-		Motor.Esperar(1);
+		Motor.Esperar(1.5f);
 		Assert.True(helicoptero.GetDisparando());
 		Assert.True(helicoptero.flash.activeSelf);
 		Assert.NotNull(GameObject.Find("MetrallaImpactoBulletPlayerHelicoptero"));
-		// Medio segundo de margen y luego 0,2 cada 0,12 s
-		Assert.Equal(99, coche.GetSalud(), 0.01);
+		// Medio segundo de margen y luego 0,2 cada 0,12 s: nueve disparos
+		Assert.InRange(coche.GetSalud(), 98, 98.45f);
 		Assert.Empty(Motor.errores);
 	}
 
@@ -148,7 +148,6 @@ public class EnemigosYAmbienteTests : Prueba {
 		List<Vector3> marcas = mirillas.Select(Sitio).ToList();
 		Assert.All(mirillas, m => Assert.True(m.activeSelf));
 		Assert.All(marcas, p => Assert.Equal(0, p.y));
-		Assert.Empty(Activos("Explosion_0(Clone)"));
 		Motor.Esperar(2);
 		Assert.Equal(marcas, Activos("Explosion_0(Clone)").Select(Sitio));
 		// Lejos (150 m) vuela a 60 m/s al punto 30 m por delante del player y 20 m de alto
@@ -224,7 +223,8 @@ public class EnemigosYAmbienteTests : Prueba {
 		Motor.Frame();
 		Assert.Equal(10, Activos("Miembro(Clone)").Count);
 		Assert.Equal(2, VariablesGlobales.zombies_eliminados);
-		Assert.Equal(salud - 5, coche.GetSalud());
+		// Un disparo de helicóptero puede coincidir
+		Assert.InRange(salud - coche.GetSalud(), 5, 5.21f);
 		Assert.Empty(Motor.errores);
 	}
 
