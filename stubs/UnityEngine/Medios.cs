@@ -60,7 +60,7 @@ namespace UnityEngine
 		public LightShadows shadows = LightShadows.Soft;
 	}
 
-	public enum FogMode { Exponential }
+	public enum FogMode { Linear, Exponential }
 
 	public static class RenderSettings
 	{
