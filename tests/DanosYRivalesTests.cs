@@ -66,9 +66,10 @@ public class DanosYRivalesTests : Prueba {
 
 		DamageManagerIA rival = Buscar<DamageManagerIA>("Player_IA_0");
 		Motor.Contacto(player, rival.gameObject);
+		Motor.Esperar(1);
 		Motor.Contacto(player, rival.gameObject);
 		Assert.Equal(900, rival.salud);
-		Motor.Esperar(1.6f);
+		Motor.Esperar(0.6f);
 		Motor.Contacto(player, rival.gameObject);
 		Assert.Equal(800, rival.salud);
 		Assert.Empty(Motor.errores);
@@ -102,9 +103,10 @@ public class DanosYRivalesTests : Prueba {
 		// Sale acelerando: la entrada queda cerrada 20 s
 		Sesion.Pulsar(Sesion.Centro("ControlACELERADOR"), 0.1f);
 		Assert.True(player.GetComponent<ParametrosCoche>().wheel_collider_trasero_derecho.motorTorque > 0);
+		Motor.Esperar(19);
 		Motor.Contacto(player, Sesion.Buscar("LogicaPitStop"));
 		Assert.Equal(RigidbodyConstraints.None, player.rigidbody.constraints);
-		Motor.Esperar(20);
+		Motor.Esperar(1.1f);
 		Motor.Contacto(player, Sesion.Buscar("LogicaPitStop"));
 		Assert.Equal(RigidbodyConstraints.FreezeAll, player.rigidbody.constraints);
 		Assert.Empty(Motor.errores);
@@ -128,6 +130,7 @@ public class DanosYRivalesTests : Prueba {
 		// El player empieza la segunda vuelta de tres: toca parar
 		Cruzar("Player", 0, 11);
 		Assert.Equal("WaypointPitlane_3", Siguiente());
+		Assert.Equal(control.engine_torque / 3, control.rueda_trasera_derecha.motorTorque, 3);
 
 		GameObject box = Sesion.Buscar("WaypointPitlane_3");
 		GameObject otro = Sesion.Buscar("Player_IA_4");
@@ -195,11 +198,13 @@ public class DanosYRivalesTests : Prueba {
 		Assert.False(control.ruedas_baja_calidad.activeSelf);
 		Par(10);
 		Assert.False(estela.enableEmission);
-		player.transform.position = ia.transform.position + new Vector3(0, 0, 150);
+		player.transform.position = ia.transform.position + new Vector3(0, 0, 60);
 		Par(30);
-		Assert.False(estela.enableEmission);
 		Assert.False(control.ruedas_alta_calidad.activeSelf);
 		Assert.True(control.ruedas_baja_calidad.activeSelf);
+		player.transform.position = ia.transform.position + new Vector3(0, 0, 101);
+		Par(30);
+		Assert.False(estela.enableEmission);
 		player.transform.position = ia.transform.position + new Vector3(0, 0, 201);
 		Par(30);
 		Assert.False(control.mesh_car.activeSelf);
@@ -301,12 +306,12 @@ public class DanosYRivalesTests : Prueba {
 		Motor.Frame();
 		Assert.False(Visible("guitexture_cara_piloto_ia"));
 		// Detrás de todos: el de delante, a más de 10 m, se ve más transparente cuanto más lejos
-		player.transform.position = new Vector3(-3, 0, -41);
+		player.transform.position = new Vector3(-3, 0, -50);
 		Motor.Frame();
 		Assert.False(Visible("guitexture_cara_piloto_ia"));
 		GUITexture delantero = Buscar<GUITexture>("guitexture_fondo");
-		Assert.Equal("array_texturas_caras_pilotos_7", delantero.texture.name);
-		Assert.Equal(4.45f, delantero.color.a, 3);
+		Assert.Equal("array_texturas_caras_pilotos_9", delantero.texture.name);
+		Assert.Equal(4.3f, delantero.color.a, 3);
 		player.transform.position = new Vector3(-3, 0, -300);
 		Motor.Frame();
 		Assert.False(Visible("guitexture_fondo"));
