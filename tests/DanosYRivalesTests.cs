@@ -79,7 +79,7 @@ public class DanosYRivalesTests : Prueba {
 	[Fact]
 	public void EnElPitStopElCocheSeParaYLosSeisBotonesLoRestablecenYLoSueltan () {
 		Escena("CIRCUITO_0");
-		Motor.Esperar(7);
+		Motor.Esperar(7.1f);
 		GameObject player = Sesion.Buscar("Player");
 		ParametrosEspecialesCoche estado = player.GetComponent<ParametrosEspecialesCoche>();
 		estado.SetGasolina(10);
@@ -115,7 +115,7 @@ public class DanosYRivalesTests : Prueba {
 	[Fact]
 	public void CuandoTocanParadasCadaCocheIAEntraEnSuBoxEsperaTresSegundosYSigue () {
 		Escena("CIRCUITO_0");
-		Motor.Esperar(7);
+		Motor.Esperar(7.1f);
 		GameObject ia = Sesion.Buscar("Player_IA_3");
 		ControlMonoplazaIA control = ia.GetComponent<ControlMonoplazaIA>();
 		Waypoint ultimo = Buscar<Waypoint>("Waypoint_11");
@@ -316,7 +316,7 @@ public class DanosYRivalesTests : Prueba {
 		Motor.Frame();
 		Assert.False(Visible("guitexture_fondo"));
 
-		// A 20 m/s, girando, el rival de detrás no acierta
+		// Solo girando a 20 m/s o más se esquivan sus disparos
 		player.transform.position = new Vector3(-3, 0, 20);
 		Motor.Esperar(7);
 		player.rigidbody.velocity = new Vector3(0, 0, 20);
@@ -326,6 +326,11 @@ public class DanosYRivalesTests : Prueba {
 		Motor.Esperar(1);
 		Assert.Equal(salud, Salud());
 		player.rigidbody.velocity = new Vector3(0, 0, 19);
+		Motor.Esperar(1);
+		Assert.True(Salud() < salud);
+		salud = Salud();
+		player.rigidbody.velocity = new Vector3(0, 0, 20);
+		Input.acceleration = Vector3.zero;
 		Motor.Esperar(1);
 		Assert.True(Salud() < salud);
 		Assert.Empty(Motor.errores);
