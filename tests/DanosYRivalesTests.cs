@@ -58,13 +58,14 @@ public class DanosYRivalesTests : Prueba {
 
 	[Fact]
 	public void LaSangreZombieNoDanaConSuVentajaYChocarConUnRivalLeQuitaCienCadaSegundoYMedio () {
-		PlayerPrefs.SetInt("Ventaja_1", 3);
+		PlayerPrefs.SetInt("Ventaja_1", 3);	// inmune a la sangre zombie
 		Escena("CIRCUITO_0");
 		GameObject player = JuntoALosZombies();
 		Assert.Equal(1, VariablesGlobales.zombies_eliminados);
 		Assert.Equal(100, Salud());
 
 		DamageManagerIA rival = Buscar<DamageManagerIA>("Player_IA_0");
+		// Otro golpe antes de 1,5 s no cuenta
 		Motor.Contacto(player, rival.gameObject);
 		Motor.Esperar(1);
 		Motor.Contacto(player, rival.gameObject);
@@ -89,6 +90,7 @@ public class DanosYRivalesTests : Prueba {
 		Motor.Contacto(player, Sesion.Buscar("LogicaPitStop"));
 		Assert.Equal(Vector3.zero, player.rigidbody.velocity);
 		Motor.Esperar(1);
+		// Cada parte se desmonta y se restablece; el coche sigue parado hasta la última
 		foreach (string parte in new[] { "Municion", "Gasolina", "Carroceria" }) {
 			Assert.Equal(RigidbodyConstraints.FreezeAll, player.rigidbody.constraints);
 			Toca("GUIDesmontar" + parte);
@@ -256,8 +258,10 @@ public class DanosYRivalesTests : Prueba {
 		ia.transform.rotation = Quaternion.Euler(0, 90, 0);
 		danos.ApplyDamage(1);
 		Motor.Frame();
+		// El humo sube recto aunque el coche gire
 		Assert.True(Activo(ia, "HumoAveriado"));
 		Assert.Equal(1, ia.transform.Find("HumoAveriado").TransformDirection(Vector3.forward).y, 3);
+		// Reventado, más daño no vuelve a contar
 		danos.ApplyDamage(499);
 		danos.ApplyDamage(100);
 		Assert.Equal(1, VariablesGlobales.coches_eliminados);
@@ -299,6 +303,7 @@ public class DanosYRivalesTests : Prueba {
 		PlayerPrefs.SetString("Control", "Acelerometro");
 		Escena("CIRCUITO_0");
 		GameObject player = Sesion.Buscar("Player");
+		// El más cercano por detrás, a 7 m o a más de 100 m, no se indica
 		player.transform.position = new Vector3(-3, 0, 1);
 		Motor.Frame();
 		Assert.False(Visible("guitexture_cara_piloto_ia"));
