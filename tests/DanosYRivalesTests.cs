@@ -89,7 +89,7 @@ public class DanosYRivalesTests : Prueba {
 		player.rigidbody.velocity = new Vector3(0, 0, 30);
 		Motor.Contacto(player, Sesion.Buscar("LogicaPitStop"));
 		Assert.Equal(Vector3.zero, player.rigidbody.velocity);
-		Motor.Esperar(1);
+		Motor.Esperar(1.1f);
 		// Cada parte se desmonta y se restablece; el coche sigue parado hasta la última
 		foreach (string parte in new[] { "Municion", "Gasolina", "Carroceria" }) {
 			Assert.Equal(RigidbodyConstraints.FreezeAll, player.rigidbody.constraints);

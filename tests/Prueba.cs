@@ -12,6 +12,7 @@ public abstract class Prueba {
 		Escenas.Registrar();
 		PlayerPrefs.DeleteAll();
 		Motor.errores.Clear();
+		Time.time = 0;
 		Time.timeScale = 1;
 		AudioListener.volume = 1;
 		Input.touches = new Touch[0];
