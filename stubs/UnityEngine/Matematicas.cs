@@ -116,7 +116,6 @@ namespace UnityEngine
 				}
 				return new Vector3(Angulo(ax), Angulo(ay), Angulo(az));
 			}
-			set { this = Euler(value); }
 		}
 
 		static float Angulo(float radianes)
