@@ -165,22 +165,20 @@ namespace UnityEngine
 			return !mb.destruido && mb.habilitado && mb.despierto && mb.go.activeInHierarchy;
 		}
 
-		static object Llamar(MonoBehaviour mb, string mensaje, params object[] argumentos)
+		static void Llamar(MonoBehaviour mb, string mensaje, params object[] argumentos)
 		{
 			MethodInfo metodo = Buscar(mb.GetType(), mensaje, argumentos.Length);
 			if (metodo == null)
-				return null;
+				return;
 			try
 			{
 				object resultado = metodo.Invoke(mb, argumentos);
 				if (resultado is IEnumerator)
 					IniciarRutina(mb, (IEnumerator)resultado);
-				return resultado;
 			}
 			catch (TargetInvocationException e)
 			{
 				Registrar(e.InnerException, mb);
-				return null;
 			}
 		}
 
