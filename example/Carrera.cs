@@ -63,7 +63,8 @@ public static class Carrera {
 		Objeto("GestionAudioSalidaIA", typeof(AudioSource), typeof(GestionAudioSalidaIA)).audio.clip = Clip("salida");
 	}
 
-	// Una cadena cerrada de waypoints y, antes de la meta, un waypoint de pitlane por coche IA con su parada
+	// Una cadena cerrada de waypoints y, antes de la meta, un waypoint de pitlane por coche IA con su parada:
+	// se toma en Waypoint_10, a más de distancia_minima_punto (40 m) de los boxes
 	static void Circuito () {
 		Waypoint[] cadena = new Waypoint[12];
 		for (int i = 0; i < cadena.Length; i++)
@@ -78,7 +79,7 @@ public static class Carrera {
 			punto.GetComponent<Collider>().isTrigger = true;
 			punto.GetComponent<EntradaPitStopIA>().tag_ia = "Player_IA_" + k;
 		}
-		cadena[11].array_waypoints_pitlane = pitlane;
+		cadena[10].array_waypoints_pitlane = pitlane;
 		foreach (Waypoint w in cadena)
 			if (w.array_waypoints_pitlane == null)
 				w.array_waypoints_pitlane = new Waypoint[0];
@@ -98,7 +99,7 @@ public static class Carrera {
 	static GameObject CochePlayer (int n, Collider suelo) {
 		GameObject coche = Objeto("Coche_" + n + "_Player", typeof(Rigidbody), typeof(Collider), typeof(ParametrosCoche), typeof(ParametrosEspecialesCoche),
 			typeof(ControlCochePlayer), typeof(EfectosCoche), typeof(RPM), typeof(DamageManagerPlayer), typeof(GestionGasolinaPlayer),
-			typeof(MaterialesCoche), typeof(ControlSonidosMotor), typeof(Collisionador));
+			typeof(MaterialesCoche), typeof(ControlSonidosMotor), typeof(Collisionador), typeof(SistemaDisparoPlayer));
 		coche.tag = "Player";
 		coche.rigidbody.mass = 600;
 		ParametrosCoche p = coche.GetComponent<ParametrosCoche>();
@@ -173,6 +174,10 @@ public static class Carrera {
 		colisiones.clip_impacto = Clip("impacto");
 		colisiones.particulas_impacto = Hijo(coche, "ParticulasImpacto", Vector3.zero);
 
+		SistemaDisparoPlayer arma = coche.GetComponent<SistemaDisparoPlayer>();
+		arma.punto_disparo_alto = Hijo(coche, "PuntoDisparoAlto", new Vector3(0, 0.8f, 2.5f));
+		arma.punto_disparo_bajo = Hijo(coche, "PuntoDisparoBajo", new Vector3(0, 0.4f, 2.5f));
+
 		Hijo(coche, "ObjetivoCamaraExterior", new Vector3(0, 1, 0));
 		Hijo(coche, "ObjetivoCamaraCabina_0", new Vector3(0, 1, 0.5f));
 		Hijo(coche, "ObjetivoCamaraCabina_1", new Vector3(0, 1.3f, -0.5f));
@@ -198,6 +203,7 @@ public static class Carrera {
 		GameObject coche = Objeto("Coche_IA_" + n, typeof(Rigidbody), typeof(AudioSource), typeof(Collider), typeof(ControlMonoplazaIA),
 			typeof(DamageManagerIA), typeof(BarraSaludIA), typeof(ActivarHumoIA), typeof(EfectosMonoplazaIA));
 		coche.audio.clip = Clip("motor_ia");
+		coche.rigidbody.mass = 600;
 		ControlMonoplazaIA control = coche.GetComponent<ControlMonoplazaIA>();
 		WheelCollider[] ruedas = Ruedas(coche, "WheelColliderIA", suelo);
 		control.rueda_delantera_derecha = ruedas[0];
@@ -248,7 +254,8 @@ public static class Carrera {
 	static void Enemigos () {
 		Objeto("PuntoInstanciarHelicopteros", PuntoPista(90, 30)).tag = "PuntoInstanciarHelicopteros";
 		Objeto("PuntoInstanciarHelicopteros", PuntoPista(270, 30)).tag = "PuntoInstanciarHelicopteros";
-		Objeto("PuntoInstanciarZombies", PuntoPista(60)).tag = "PuntoInstanciarZombies";
+		// El primer grupo de zombies, a menos de distancia_activacion (120 m) de la parrilla
+		Objeto("PuntoInstanciarZombies", PuntoPista(30)).tag = "PuntoInstanciarZombies";
 		Objeto("PuntoInstanciarZombies", PuntoPista(200)).tag = "PuntoInstanciarZombies";
 		Objeto("PuntoInstanciarDroneCazador", PuntoPista(180, 40)).tag = "PuntoInstanciarDroneCazador";
 		Objeto("SistemasHelicopteros");
@@ -310,6 +317,10 @@ public static class Carrera {
 		ia.velocidad_perseguir = 60;
 		ia.velocidad_rotacion = 2;
 		ia.distancia_ataque = 80;
+		// Recorre el circuito desde Waypoint_6 hasta tener al player a su alcance; vuela a 25 m de alto
+		ia.ia_waypoints = true;
+		ia.active_waypoint = GameObject.Find("Waypoint_6").GetComponent<Waypoint>();
+		ia.distancia_minima_punto = 30;
 		ia.altura_drone = 20;
 		ia.ratio_fire = 0.2f;
 		ia.flash_rate = 0.1f;

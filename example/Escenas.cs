@@ -59,8 +59,9 @@ public static class Escenas {
 		EscenaResultadoCarrera escena = Logica<EscenaResultadoCarrera>();
 		escena.url_highscores = url_puntuaciones;
 		escena.gameObject.AddComponent<PuntuacionesCarrera>();
-		Hijos(escena.botones_hud_normal, escena.boton_ver_clasificacion, escena.boton_menu_principal, escena.boton_sala_de_campeones,
-			escena.guitext_boton_ver_clasificacion, escena.guitext_boton_menu_principal, escena.guitext_boton_sala_de_campeones);
+		// El menú principal queda fuera de los botones del hud normal: el campeón también sale por él
+		Hijos(escena.botones_hud_normal, escena.boton_ver_clasificacion, escena.boton_sala_de_campeones,
+			escena.guitext_boton_ver_clasificacion, escena.guitext_boton_sala_de_campeones);
 		Hijos(escena.hud_normal, escena.valor_guitext_posicion_grande);
 		Hijos(escena.hud_perdedor_campeonato, escena.valor_guitext_posicion_grande_final_campeonato);
 	}

@@ -53,6 +53,9 @@ public class Sesion {
 			case "velocidad":
 				GameObject player = GameObject.FindGameObjectWithTag("Player");
 				player.rigidbody.velocity = player.transform.TransformDirection(Vector3.forward) * Numero(resto);
+				// Como la física: las ruedas giran a esa velocidad
+				foreach (WheelCollider rueda in Ruedas(player))
+					rueda.rpm = Numero(resto) * 60 / (2 * Mathf.PI * rueda.radius);
 				Motor.Frame();
 				break;
 			case "contacto":
@@ -141,13 +144,18 @@ public class Sesion {
 			salida.WriteLine("  (el juego se cierra)");
 	}
 
+	// Las ruedas del coche: delantera derecha, delantera izquierda, trasera derecha y trasera izquierda
+	static WheelCollider[] Ruedas (GameObject player) {
+		ParametrosCoche parametros = player.GetComponent<ParametrosCoche>();
+		return new[] { parametros.GetWheelColliderDelanteroDerecho(), parametros.GetWheelColliderDelanteroIzquierdo(),
+			parametros.GetWheelColliderTraseroDerecho(), parametros.GetWheelColliderTraseroIzquierdo() };
+	}
+
 	void MostrarCoche () {
 		GameObject player = GameObject.FindGameObjectWithTag("Player");
 		ControlCochePlayer control = player.GetComponent<ControlCochePlayer>();
-		ParametrosCoche parametros = player.GetComponent<ParametrosCoche>();
 		ParametrosEspecialesCoche especiales = player.GetComponent<ParametrosEspecialesCoche>();
-		WheelCollider[] ruedas = { parametros.GetWheelColliderDelanteroDerecho(), parametros.GetWheelColliderDelanteroIzquierdo(),
-			parametros.GetWheelColliderTraseroDerecho(), parametros.GetWheelColliderTraseroIzquierdo() };
+		WheelCollider[] ruedas = Ruedas(player);
 		salida.WriteLine("  marcha " + control.GetMarchaActual() + ", motor " + control.GetInputMotor() + ", giro " + control.GetInputGiro().ToString("0.00", CultureInfo.InvariantCulture)
 			+ ", par " + string.Join("/", ruedas.Select(r => r.motorTorque.ToString("0", CultureInfo.InvariantCulture)))
 			+ ", dirección " + ruedas[1].steerAngle.ToString("0.0", CultureInfo.InvariantCulture) + "°, rpm " + player.GetComponent<RPM>().GetRpm().ToString("0", CultureInfo.InvariantCulture));

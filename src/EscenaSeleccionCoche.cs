@@ -32,6 +32,8 @@ private int experiencia;
 public GUITexture boton_menu_principal;
 public GUITexture boton_iniciar_carrera;
 public GUITexture boton_ventajas;
+public GUITexture boton_reglajes_caja_cambios;
+public GUIText guitext_boton_reglajes_caja_cambios;
 public GUIText guitext_boton_menu_principal;
 public GUIText guitext_boton_iniciar_carrera;
 public GUITexture boton_flecha_derecha;
@@ -40,6 +42,7 @@ public GUITexture boton_flecha_izquierda;
 private bool boton_iniciar_carrera_pulsado;
 private bool boton_menu_principal_pulsado;
 private bool boton_ventajas_pulsado;
+private bool boton_reglajes_caja_cambios_pulsado;
 private bool boton_flecha_derecha_pulsado;
 private bool boton_flecha_izquierda_pulsado;
 private int dinero;
@@ -101,6 +104,9 @@ public virtual void Update ()
 				else if (boton_ventajas.HitTest(input_position))	
 					boton_ventajas_pulsado=true;
 
+				else if (boton_reglajes_caja_cambios.HitTest(input_position))	
+					boton_reglajes_caja_cambios_pulsado=true;
+
 				else if (boton_flecha_derecha.HitTest(input_position))	
 				{
 					boton_flecha_derecha_pulsado=true;
@@ -140,6 +146,12 @@ public virtual void Update ()
 		{
 			boton_ventajas_pulsado=false;
 			StartCoroutine(CargarEscena ("ESCENA_SELECCION_VENTAJAS"));
+		}
+
+		else if (boton_reglajes_caja_cambios_pulsado==ko)
+		{
+			boton_reglajes_caja_cambios_pulsado=false;
+			StartCoroutine(CargarEscena ("MENU_REGLAJES_CAJA_CAMBIOS"));
 		}
 
 		else if (boton_flecha_derecha_pulsado==ko)
@@ -272,6 +284,7 @@ public virtual void AjustarGUI ()
 	guitext_cargadores_armas.text = TextoJuego.cargadores_armas;
 	guitext_boton_iniciar_carrera.text = TextoJuego.boton_continuar;
 	guitext_boton_menu_principal.text = TextoJuego.boton_menu_principal;
+	guitext_boton_reglajes_caja_cambios.text = TextoJuego.boton_reglajes_caja_cambios;
 }
 
 

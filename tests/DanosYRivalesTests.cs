@@ -99,7 +99,7 @@ public class DanosYRivalesTests : Prueba {
 		}
 		Assert.Equal(RigidbodyConstraints.None, player.rigidbody.constraints);
 		Assert.Equal(100, estado.GetGasolina());
-		Assert.Equal(200, estado.GetMunicion());
+		Assert.Equal(300, estado.GetMunicion());	// con los cargadores ampliados de serie
 		Assert.Equal(100, estado.GetSalud());
 
 		// Sale acelerando: la entrada queda cerrada 20 s
@@ -120,18 +120,21 @@ public class DanosYRivalesTests : Prueba {
 		Motor.Esperar(7.1f);
 		GameObject ia = Sesion.Buscar("Player_IA_3");
 		ControlMonoplazaIA control = ia.GetComponent<ControlMonoplazaIA>();
-		Waypoint ultimo = Buscar<Waypoint>("Waypoint_11");
-		System.Func<string> Siguiente = () => {
-			control.active_waypoint = ultimo;
-			ia.transform.position = ultimo.transform.position - new Vector3(0, 0, 10);
-			ia.rigidbody.velocity = new Vector3(0, 0, 10);
-			Motor.Frame();
-			return control.active_waypoint.name;
+		Waypoint entrada = Buscar<Waypoint>("Waypoint_10");
+		// El waypoint al que va el coche unos frames después de pasar a 10 m del de la entrada a boxes
+		System.Func<GameObject, string> Siguiente = coche => {
+			ControlMonoplazaIA c = coche.GetComponent<ControlMonoplazaIA>();
+			c.active_waypoint = entrada;
+			coche.transform.position = entrada.transform.position - new Vector3(0, 0, 10);
+			coche.rigidbody.velocity = new Vector3(0, 0, 10);
+			Motor.Esperar(0.1f);
+			return c.active_waypoint.name;
 		};
-		Assert.Equal("Waypoint_0", Siguiente());
-		// El player empieza la segunda vuelta de tres: toca parar
+		Assert.Equal("Waypoint_11", Siguiente(ia));
+		// El player empieza la segunda vuelta de tres: toca parar, y cada coche va a su box
 		Cruzar("Player", 0, 11);
-		Assert.Equal("WaypointPitlane_3", Siguiente());
+		for (int k = 0; k < 11; k++)
+			Assert.Equal("WaypointPitlane_" + k, Siguiente(Sesion.Buscar("Player_IA_" + k)));
 		Assert.Equal(control.engine_torque / 3, control.rueda_trasera_derecha.motorTorque, 3);
 
 		GameObject box = Sesion.Buscar("WaypointPitlane_3");
@@ -144,7 +147,7 @@ public class DanosYRivalesTests : Prueba {
 		Assert.Equal(RigidbodyConstraints.FreezeAll, ia.rigidbody.constraints);
 		Motor.Esperar(0.2f);
 		Assert.Equal(RigidbodyConstraints.None, ia.rigidbody.constraints);
-		Assert.Equal("Waypoint_0", Siguiente());
+		Assert.Equal("Waypoint_11", Siguiente(ia));
 		Assert.Empty(Motor.errores);
 	}
 
@@ -275,6 +278,42 @@ public class DanosYRivalesTests : Prueba {
 		}
 		Assert.Equal(1, VariablesGlobales.helicopteros_eliminados);
 		Assert.Equal(1, VariablesGlobales.drones_eliminados);
+		Assert.Empty(Motor.errores);
+		VariablesGlobales.InicializarVariablesCarrera();
+	}
+
+	[Fact]
+	public void TrasLaSalidaCadaToqueDeDisparoGastaUnaBalaYSeisDerribanUnHelicopteroQueCuenta () {
+		Escena("CIRCUITO_0");
+		GameObject player = Sesion.Buscar("Player");
+		ParametrosEspecialesCoche estado = player.GetComponent<ParametrosEspecialesCoche>();
+		Toca("DisparoAlto");
+		Assert.Equal(300, estado.GetMunicion());
+		Motor.Esperar(7.1f);
+		DamageManagerIA helicoptero = Buscar<DamageManagerIA>("Helicoptero");
+		// Por defecto lleva los proyectiles mejorados: 110 de daño por bala
+		for (int i = 1; i <= 6; i++) {
+			Toca(i % 2 == 0 ? "DisparoAlto" : "DisparoBajo");
+			Assert.Equal(300 - i, estado.GetMunicion());
+			GameObject bala = Sesion.Buscar("Bullet");
+			Assert.Equal(player.transform.Find(i % 2 == 0 ? "PuntoDisparoAlto" : "PuntoDisparoBajo").position, bala.transform.position);
+			Assert.Equal(player.transform.TransformDirection(Vector3.forward) * 200, bala.rigidbody.velocity);
+			Motor.Contacto(bala, helicoptero.gameObject);
+			Assert.False(bala.activeSelf);
+			Assert.Equal(System.Math.Max(0, 600 - 110 * i), helicoptero.salud);
+			Assert.Equal(i == 6, helicoptero.rigidbody != null);
+		}
+		Assert.Equal(1, VariablesGlobales.helicopteros_eliminados);
+		Motor.Esperar(2.1f);
+		Assert.False(helicoptero.gameObject.activeInHierarchy);
+		// En pausa no dispara, y sin munición no sale ninguna bala
+		Time.timeScale = 0;
+		Toca("DisparoAlto");
+		Time.timeScale = 1;
+		Assert.Equal(294, estado.GetMunicion());
+		estado.SetMunicion(0);
+		Toca("DisparoAlto");
+		Assert.Null(GameObject.FindGameObjectWithTag("Bullet"));
 		Assert.Empty(Motor.errores);
 		VariablesGlobales.InicializarVariablesCarrera();
 	}

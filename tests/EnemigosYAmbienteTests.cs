@@ -193,11 +193,11 @@ public class EnemigosYAmbienteTests : Prueba {
 	public void LosZombiesDespiertanCercaDelPlayerSeLeAcercanYRevientanEnMiembros () {
 		GameObject player = Salida();
 		GameObject[] grupos = Motor.Objetos.Where(o => o.tag == "GrupoZombie").ToArray();
-		Assert.DoesNotContain(grupos, g => g.activeSelf);
-		player.transform.position = new Vector3(75, 0, 100);
-		Motor.Esperar(5.5f);
+		// Desde la parrilla se despierta el primer grupo
 		Assert.True(grupos[0].activeSelf);
 		Assert.False(grupos[1].activeSelf);
+		player.transform.position = new Vector3(75, 0, 100);
+		Motor.Esperar(5.5f);
 		GameObject[] zombies = Motor.Objetos.Where(o => o.transform.parent == grupos[0].transform).ToArray();
 		float[] antes = zombies.Select(z => Distancia(z, player)).ToArray();
 		Motor.Esperar(1);
@@ -254,6 +254,7 @@ public class EnemigosYAmbienteTests : Prueba {
 
 	[Fact]
 	public void CadaPoolEntregaSuPrimerObjetoLibreEnElSitioYLoRecogeAlAcabarSuVida () {
+		PlayerPrefs.SetInt("Ventaja_1", 3);	// sin la ventaja de mayor alcance
 		Escena("CIRCUITO_0");
 		PoolManager pool = Buscar<PoolManager>("PoolManager");
 		GameObject punto = Sesion.Buscar("Punto_1");

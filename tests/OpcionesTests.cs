@@ -76,7 +76,10 @@ public class OpcionesTests : Prueba {
 
 	[Fact]
 	public void LasMarchasSeMuevenDentroDelRangoDeFormula1SeGuardanYSeRestauran () {
-		Escena("MENU_REGLAJES_CAJA_CAMBIOS");
+		// Se llega desde la selección de coche
+		Escena("ESCENA_SELECCION_COCHE");
+		Toca("boton_reglajes_caja_cambios");
+		Motor.Esperar(0.2f);
 		Assert.Equal(new[] { "Marcha 1", "115 Km/h" }, Filas()[0]);
 		Assert.Equal("115 165 195 220 260 290", Marchas());
 		for (int i = 0; i < 6; i++)

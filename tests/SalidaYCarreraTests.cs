@@ -65,6 +65,8 @@ public class SalidaYCarreraTests : Prueba {
 		Assert.Equal(220, Buscar<ParametrosCoche>("Player").GetEngineTorque());
 		especiales = Buscar<ParametrosEspecialesCoche>("Player");
 		Assert.Equal(new[] { 100, 100, 100f }, new[] { especiales.GetSalud(), especiales.GetGasolina(), especiales.GetMunicion() });
+		// El hueco sin guardar lleva su ventaja por defecto, como en las pantallas: proyectiles mejorados
+		Assert.True(VariablesGlobales.ventaja_proyectiles_mejorados);
 		Assert.Empty(Motor.errores);
 	}
 

@@ -127,6 +127,12 @@ public class SeleccionTests : Prueba, IDisposable {
 		Toca("boton_circuito_4");
 		Motor.Esperar(0.2f);
 		Assert.Equal("ESCENA_SELECCION_CIRCUITO", Application.loadedLevelName);
+		// Volver al menú principal no cuenta ninguna carrera
+		Toca("boton_menu_principal");
+		Motor.Esperar(0.2f);
+		Assert.Equal("MENU_PRINCIPAL", Application.loadedLevelName);
+		Assert.Equal(1, PlayerPrefs.GetInt("CarrerasDisputadas"));
+		Escena("ESCENA_SELECCION_CIRCUITO");
 		Toca("boton_circuito_7");
 		Motor.Esperar(0.2f);
 		Assert.Equal("ESCENA_PRECARGA", Application.loadedLevelName);

@@ -19,9 +19,9 @@ public class SistemaVentajas : MonoBehaviour {
 		InicializarParametrosVentajas();
 
 		//Asignar a las ventajas del player las que posea el jugador
-		ventaja_0 = PlayerPrefs.GetInt("Ventaja_0", 10);
-		ventaja_1 = PlayerPrefs.GetInt("Ventaja_1", 10);
-		ventaja_2 = PlayerPrefs.GetInt("Ventaja_2", 10);
+		ventaja_0 = PlayerPrefs.GetInt("Ventaja_0", 0);
+		ventaja_1 = PlayerPrefs.GetInt("Ventaja_1", 1);
+		ventaja_2 = PlayerPrefs.GetInt("Ventaja_2", 2);
 
 		//Comprobar las ventajas del jugador y aplicar las modificaciones del nivel correspondientes
 		EstablecerModificacionesVentajas();

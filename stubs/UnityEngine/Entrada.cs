@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: input, time, screen, application, PlayerPrefs, Debug, the on-screen
 // keyboard, Resources and WWW. Unity is the host of the game and is not rebuilt; the host (the example,
-// the tests) sets the input, the screen and the language, and registers the Resources prefabs.
+// the tests) sets the input and the screen, and registers the Resources prefabs; the language is the machine's.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -56,7 +56,8 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static SystemLanguage systemLanguage = SystemLanguage.Spanish;
+		// El idioma de la máquina (LANG): es... español, si no inglés
+		public static SystemLanguage systemLanguage = (Environment.GetEnvironmentVariable("LANG") ?? "").StartsWith("es") ? SystemLanguage.Spanish : SystemLanguage.English;
 		public static string loadedLevelName;
 		// Application.Quit levanta esta bandera para el anfitrión
 		public static bool salir;

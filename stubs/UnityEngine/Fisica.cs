@@ -20,7 +20,8 @@ namespace UnityEngine
 			velocity += fuerza;
 		}
 
-		// La onda empuja desde el centro (bajado upwardsModifier), menos cuanto más lejos, nada fuera del radio
+		// La onda empuja desde el centro (bajado upwardsModifier), menos cuanto más lejos, nada fuera del radio;
+		// como en el modo por defecto de Unity (ForceMode.Force), la fuerza actúa durante un paso de física
 		public void AddExplosionForce(float fuerza, Vector3 centro, float radio, float modificador_arriba)
 		{
 			Vector3 p = transform.position;
@@ -29,7 +30,7 @@ namespace UnityEngine
 				return;
 			Vector3 direccion = (p - (centro - Vector3.up * modificador_arriba)).normalized;
 			float atenuacion = radio > 0 ? 1 - distancia / radio : 1;
-			velocity += direccion * (fuerza * atenuacion / mass);
+			velocity += direccion * (fuerza * atenuacion / mass * Time.fixedDeltaTime);
 		}
 	}
 

@@ -58,6 +58,7 @@ namespace UnityEngine
 			rutinas.Clear();
 			por_destruir.Clear();
 			nivel_pendiente = null;
+			GUI.dibujado.Clear();
 			Application.loadedLevelName = nombre;
 			construyendo = true;
 			try

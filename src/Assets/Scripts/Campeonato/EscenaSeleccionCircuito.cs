@@ -403,8 +403,9 @@ public class EscenaSeleccionCircuito : MonoBehaviour
 		//Comprobamos que no se esta cargando ninguna escena
 		if(cargando_escena == false)
 		{		
-			//Establecemos la carrera como ya disputada
-			EstablecerCarreraDisputada();
+			//Establecemos la carrera como ya disputada, solo al elegir un circuito
+			if(escena == "ESCENA_PRECARGA")
+				EstablecerCarreraDisputada();
 			
 			//Indicamos que se esta cargando una escena
 			cargando_escena = true;

@@ -44,6 +44,14 @@ public class DamageManagerIA : MonoBehaviour {
 			script_activar_humo_ia.ActivarHumoAveriado();
 		}
 	}
+	// Las balas del player: metralla del pool, la bala vuelve a su pool y daña como un choque (+10 con proyectiles mejorados)
+	public void OnCollisionEnter (Collision col){
+		if(col.gameObject.tag == "Bullet"){
+			script_pool_manager.ActivarMetralla_0(col.gameObject.transform.position, gameObject);
+			((Reset)col.gameObject.GetComponent(typeof(Reset))).Resetear();
+			ApplyDamage(VariablesGlobales.ventaja_proyectiles_mejorados ? 110 : 100);
+		}
+	}
 	public void Dead (){
 		bool activo = true;
 		muerto = true;

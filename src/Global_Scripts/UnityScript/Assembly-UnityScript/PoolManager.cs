@@ -58,8 +58,10 @@ public class PoolManager : MonoBehaviour {
 		InstanciarMiembros_0_Pool();
 	}
 
-	public virtual void ActivarBullet_0(GameObject punto){
+	public virtual GameObject ActivarBullet_0(GameObject punto){
 		
+		GameObject var_bullet=null;
+
 		for(int i=0; i<array_bullets_0.Length; i++){
 
 			if(!array_bullets_0[i].activeSelf){
@@ -72,9 +74,12 @@ public class PoolManager : MonoBehaviour {
 				array_bullets_0[i].rigidbody.angularVelocity=Vector3.zero;
 		
 				array_bullets_0[i].SetActive(true);
+				var_bullet=array_bullets_0[i];
 				break;
 			}
 		}
+
+		return var_bullet;
 	}
 
 
