@@ -321,7 +321,7 @@ public static class Carrera {
 		ia.ia_waypoints = true;
 		ia.active_waypoint = GameObject.Find("Waypoint_6").GetComponent<Waypoint>();
 		ia.distancia_minima_punto = 30;
-		ia.altura_drone = 20;
+		ia.altura_drone = 25;
 		ia.ratio_fire = 0.2f;
 		ia.flash_rate = 0.1f;
 		ia.tiempo_entre_rafagas = 4;

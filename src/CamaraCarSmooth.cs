@@ -43,7 +43,7 @@ public virtual void FixedUpdate()
 	
 public virtual void LateUpdate () 
 {
-	diferencia_angulos_camara_target=transform.eulerAngles.y - target.transform.eulerAngles.y;
+	diferencia_angulos_camara_target=Mathf.Abs(Mathf.DeltaAngle(target.transform.eulerAngles.y, transform.eulerAngles.y));
 	aux=diferencia_angulos_camara_target* Time.deltaTime *100 * smooth_rotacion;
 	
 	transform.rotation = Quaternion.Lerp(transform.rotation, target.transform.rotation,aux);	 

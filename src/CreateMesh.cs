@@ -22,9 +22,9 @@ public class CreateMesh : MonoBehaviour {
 		newUV= new Vector2[4]; 
 		
 		newUV[0] = new Vector2(0,0);
-		newUV[1] = new Vector2(0,1);
+		newUV[1] = new Vector2(1,0);
 		newUV[2] = new Vector2(1,1);
-		newUV[3] = new Vector2(1,0);
+		newUV[3] = new Vector2(0,1);
 		
 		
 		newTriangles = new int[6]; 

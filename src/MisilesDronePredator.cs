@@ -77,7 +77,9 @@ public class MisilesDronePredator : MonoBehaviour {
 	public IEnumerator ActivarExplosion()
 	{
 		script_pool_manager.ActivarExplosion_0( mirilla_0.transform.position ) ;
+		// El segundo punto de impacto se toma ya: la mirilla va con el drone mientras espera
+		Vector3 impacto_1 = mirilla_1.transform.position ;
 		yield return new WaitForSeconds(Random.Range(0.2f , 0.5f)) ;
-		script_pool_manager.ActivarExplosion_0( mirilla_1.transform.position ) ;
+		script_pool_manager.ActivarExplosion_0( impacto_1 ) ;
 	}
 }

@@ -78,6 +78,9 @@ public class ConduccionTests : Prueba {
 			Assert.Equal(new[] { -110f, -110, 0, 0 }, Par());
 			Pulsa("ControlIZQUIERDA", 1);
 			Assert.Equal(-30, Giro());
+			// Sin acelerador a la vista, los disparos siguen dentro de la pantalla
+			foreach (string disparo in new[] { "DisparoAlto", "DisparoBajo" })
+				Assert.True(new Rect(0, 0, Screen.width, Screen.height).Contains(Sesion.Centro(disparo)));
 
 			// Acelerómetro, tracción total: la inclinación gira, cada mitad de la pantalla acelera o frena
 			Salida("Acelerometro", 2);
@@ -184,9 +187,10 @@ public class ConduccionTests : Prueba {
 		Assert.Equal(2.5f, exterior.y, 2);
 		Assert.Equal(-6, exterior.z, 2);
 		Assert.Equal(new Vector3(0, 1, 0.5f), Camara("CamaraCabina"));
-		Vector3 suave = Sesion.Buscar("CamaraCarSmooth").transform.position - coche.position;
+		// Detrás del coche, que ha girado a la derecha
+		Vector3 suave = coche.InverseTransformPoint(Sesion.Buscar("CamaraCarSmooth").transform.position);
 		Assert.Equal(2, suave.y, 3);
-		Assert.Equal(6, new Vector3(suave.x, 0, suave.z).magnitude, 3);
+		Assert.Equal(-6, suave.z, 2);
 		// Con botones la cámara se inclina hasta 10 grados por la mitad de la aceleración lateral
 		Assert.Equal(355, Sesion.Buscar("Main Camera").transform.localEulerAngles.z, 1);
 		Assert.Empty(Motor.errores);

@@ -153,6 +153,8 @@ public class DanosYRivalesTests : Prueba {
 
 	[Fact]
 	public void ElCocheIAGiraHaciaSuWaypointYCercaDeElPasaAlSiguiente () {
+		// En difícil el primer rival tiene 230 de par
+		PlayerPrefs.SetString("Dificultad", "Hard");
 		Escena("CIRCUITO_0");
 		Motor.Esperar(7.1f);
 		GameObject ia = Sesion.Buscar("Player_IA_0");
@@ -169,6 +171,8 @@ public class DanosYRivalesTests : Prueba {
 
 	[Fact]
 	public void ElCocheIAFrenaRapidoCercaCambiaDeMarchaSeDesatascaYSeSimplificaLejosDelPlayer () {
+		// En difícil el primer rival tiene 230 de par
+		PlayerPrefs.SetString("Dificultad", "Hard");
 		Escena("CIRCUITO_0");
 		Motor.Esperar(7.1f);
 		GameObject ia = Sesion.Buscar("Player_IA_0");
@@ -355,7 +359,7 @@ public class DanosYRivalesTests : Prueba {
 		Assert.False(Visible("guitexture_cara_piloto_ia"));
 		GUITexture delantero = Buscar<GUITexture>("guitexture_fondo");
 		Assert.Equal("array_texturas_caras_pilotos_9", delantero.texture.name);
-		Assert.Equal(4.3f, delantero.color.a, 3);
+		Assert.Equal(9.3f, delantero.color.a, 3);
 		player.transform.position = new Vector3(-3, 0, -300);
 		Motor.Frame();
 		Assert.False(Visible("guitexture_fondo"));

@@ -405,7 +405,7 @@ public class EnemigosYAmbienteTests : Prueba {
 		Mesh quad = Buscar<MeshFilter>("Quad").mesh;
 		Assert.Equal(new[] { new Vector3(-100, -100, 0.01f), new Vector3(100, -100, 0.01f), new Vector3(100, 100, 0.01f), new Vector3(-100, 100, 0.01f) }, quad.vertices);
 		Assert.Equal(new[] { 0, 1, 2, 0, 2, 3 }, quad.triangles);
-		Assert.Equal(new[] { new Vector2(0, 0), new Vector2(0, 1), new Vector2(1, 1), new Vector2(1, 0) }, quad.uv);
+		Assert.Equal(new[] { new Vector2(0, 0), new Vector2(1, 0), new Vector2(1, 1), new Vector2(0, 1) }, quad.uv);
 		Assert.Empty(Motor.errores);
 	}
 }

@@ -32,14 +32,15 @@ public class SalaCampeonesTests : Prueba {
 		finally {
 			servidor.Detener();
 		}
-		// Sin servidor el resultado sigue funcionando y la tabla queda vacía
+		// Sin servidor el resultado sigue funcionando y la tabla solo dice el error
 		Resultados("Ana", 0);
 		Assert.Equal("500", Buscar<GUIText>("valor_guitext_puntuacion_total_carrera").text);
 		Toca("boton_sala_de_campeones");
 		Motor.Esperar(0.2f);
 		Assert.Equal("ESCENA_SALA_DE_CAMPEONES", Application.loadedLevelName);
 		Motor.Frame();
-		Assert.Single(Filas());
+		Assert.Equal(2, Filas().Count);
+		Assert.NotEmpty(Filas()[1][1]);
 		Assert.Empty(Motor.errores);
 		Escenas.url_puntuaciones = "http://127.0.0.1:9/";
 	}

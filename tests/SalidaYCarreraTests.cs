@@ -33,7 +33,7 @@ public class SalidaYCarreraTests : Prueba {
 			Assert.Equal("PlayerIA", ia.name);
 			Assert.Equal(VariablesGlobales.array_nombres_pilotos[i], control.GetNombrePiloto());
 			Assert.Equal("array_texturas_caras_pilotos_" + i, control.GetTexturaCaraPiloto().name);
-			Assert.Equal(230 - 2 * i, control.GetEngineTorque());
+			Assert.Equal(210 - 2 * i, control.GetEngineTorque());
 			coches.Add(ia.transform.position);
 		}
 		// Un coche en cada puesto de salida

@@ -47,9 +47,9 @@ public class SeleccionTests : Prueba, IDisposable {
 		Assert.False(Activo("array_modelos_coches_3"));
 		Motor.Frame();
 		// Las marcas de la barra del coche mostrado llevan los colores de nivel bajo, medio y alto
-		Assert.Equal(new Color(1, 0, 0, 128), Buscar<GUITexture>("array_barras_caracteristicas_coches_1_nivel_0").color);
-		Assert.Equal(new Color(1, 1, 0, 128), Buscar<GUITexture>("array_barras_caracteristicas_coches_1_nivel_1").color);
-		Assert.Equal(new Color(0, 1, 0, 128), Buscar<GUITexture>("array_barras_caracteristicas_coches_1_nivel_2").color);
+		Assert.Equal(new Color(1, 0, 0, 0.5f), Buscar<GUITexture>("array_barras_caracteristicas_coches_1_nivel_0").color);
+		Assert.Equal(new Color(1, 1, 0, 0.5f), Buscar<GUITexture>("array_barras_caracteristicas_coches_1_nivel_1").color);
+		Assert.Equal(new Color(0, 1, 0, 0.5f), Buscar<GUITexture>("array_barras_caracteristicas_coches_1_nivel_2").color);
 		Assert.False(Activo("array_barras_caracteristicas_coches_0_nivel_0"));
 		Toca("boton_flecha_izquierda");
 		Assert.True(Activo("array_modelos_coches_0"));

@@ -55,7 +55,7 @@ public class ColorGUITexture : MonoBehaviour {
 		//Colocar la transparencia del color
 		Color color = guiTexture.color;
 
-		color.a = 128;
+		color.a = 0.5f;
 
 		guiTexture.color = color;
 

@@ -61,7 +61,7 @@ public class ConfiguradorPartida : MonoBehaviour
 		
 		// Definimos la velocidad máxima de nuestros enemigos
 		if(PlayerPrefs.GetString("Dificultad", "Easy") == "Easy"){
-			engine_maximo_ia = 230;
+			engine_maximo_ia = 210;
 		}
 		else if(PlayerPrefs.GetString("Dificultad", "Easy") == "Medium"){
 			engine_maximo_ia = 220;

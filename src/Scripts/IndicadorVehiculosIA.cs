@@ -93,7 +93,7 @@ public class IndicadorVehiculosIA : MonoBehaviour {
 	
 	public void ControlAlphaGUI(float d){
 		
-		float t = (100 - d) / 2;
+		float t = (200 - d) / 2;
 		float a = t / 10;
 		Color temp = guitexture_fondo.color;
 		temp.a = a;

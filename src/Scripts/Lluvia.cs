@@ -22,7 +22,8 @@ public class Lluvia : MonoBehaviour
 	// Toma la velocidad del rigidbody del player en cada paso de físicas
     void FixedUpdate () 
 	{ 
-		velocidad_rigidbody = player.rigidbody.velocity.magnitude;
+		if(player)
+			velocidad_rigidbody = player.rigidbody.velocity.magnitude;
 	}
 	
     void Update () 

@@ -131,6 +131,9 @@ public class ParametrosCoche : MonoBehaviour {
 		//Asignar la potencia del motor que se le pasa por parámetro
 		engine_torque = e;
 
+		//Y es la potencia a la que vuelve el motor tras los derrapes y trompos
+		engine_torque_original = e;
+
 		return;
 
 	}//Fin del método SetEngineTorque

@@ -65,6 +65,7 @@ public class SistemaDisparoCochesIA : MonoBehaviour {
 				disparando = false;
 				tiempo_disparo = Time.time + retardo_disparo;
 				script_elementos_player.GetParticulasImpactosDisparoCochesIA().SetActive(false);
+				tiempo_margen_comenzar_disparar = 0;
 			}
 		}
 	}

@@ -165,6 +165,9 @@ namespace UnityEngine
 			}
 		}
 
+		// Unity suelta aquí la petición nativa; la de este sustituto no deja nada abierto
+		public void Dispose() { }
+
 		// La corrutina que espera la petición no sigue hasta que termina
 		internal bool Esperar()
 		{

@@ -330,6 +330,14 @@ public class Controles : MonoBehaviour
 		}
 		
 		// Ahora redimensionamos y situamos el boton de disparo para el arma
+		// Van junto al acelerador; con Botones_1 el acelerador esta fuera de la pantalla, y van encima del boton de derecha
+		Rect referencia = boton_acelerador.guiTexture.pixelInset;
+		if(control == "Botones_1")
+		{
+			referencia = boton_derecha.guiTexture.pixelInset;
+			referencia.y += referencia.height;
+		}
+		
 		boton_disparo_alto.transform.position = new Vector3(0,0,1);
 		boton_disparo_alto.transform.localScale = Vector3.zero;
 		
@@ -337,8 +345,8 @@ public class Controles : MonoBehaviour
 		inset.width = Screen.width/10;
 		inset.height = inset.width;
 					
-		inset.x = boton_acelerador.guiTexture.pixelInset.x*0.96f;
-		inset.y = boton_acelerador.guiTexture.pixelInset.y + inset.height;
+		inset.x = referencia.x*0.96f;
+		inset.y = referencia.y + inset.height;
 		boton_disparo_alto.guiTexture.pixelInset = inset;
 		
 		// Disparo bajo (para el segundo rifle)
@@ -349,8 +357,8 @@ public class Controles : MonoBehaviour
 		inset.width = Screen.width/10;
 		inset.height = inset.width;
 
-		inset.x = boton_acelerador.guiTexture.pixelInset.x*0.96f;
-		inset.y = boton_acelerador.guiTexture.pixelInset.y;
+		inset.x = referencia.x*0.96f;
+		inset.y = referencia.y;
 		boton_disparo_bajo.guiTexture.pixelInset = inset;
 	}
 	

@@ -57,7 +57,7 @@ public class TextoJuego : MonoBehaviour{
 	
 	public static string[] array_boton_guardar_configuracion = {"Guardar configuracion", "Save setting"};
 	
-	public static string[] array_boton_aplicar_ventaja = {"Aplicar ventaja", "Aplicar ventaja"};
+	public static string[] array_boton_aplicar_ventaja = {"Aplicar ventaja", "Apply perk"};
 	
 	public static string[] array_potencia = {"Potencia", "Power Engine"}; 
 		
@@ -93,7 +93,7 @@ public class TextoJuego : MonoBehaviour{
 	
 	public static string[] array_experiencia = {"Experiencia", "EXP"};
 	
-	public static string[] array_experiencia_conseguida = {"Experiencia ganada: ", "EXP won"};
+	public static string[] array_experiencia_conseguida = {"Experiencia ganada: ", "EXP won: "};
 	
 	public static string[] array_experiencia_total = {"Experiencia total: ", "Total EXP: "};
 	
@@ -101,9 +101,9 @@ public class TextoJuego : MonoBehaviour{
 	
 	public static string[] array_puntuacion_coches_eliminados  = {"Puntuacion Coches: ", "Car Points: "};
 	
-	public static string[] array_puntuacion_drones_eliminados  = {"Puntuacion Drones: ", "Car Points: "};
+	public static string[] array_puntuacion_drones_eliminados  = {"Puntuacion Drones: ", "Drone Points: "};
 	
-	public static string[] array_puntuacion_helicopteros_eliminados  = {"Puntuacion Helicopteros: ", "Car Points: "};
+	public static string[] array_puntuacion_helicopteros_eliminados  = {"Puntuacion Helicopteros: ", "Helicopter Points: "};
 	
 	public static string[] array_puntuacion_posicion = {"Puntuacion Posicion: ", "Position Points: "};
 	
@@ -124,15 +124,15 @@ public class TextoJuego : MonoBehaviour{
 
 #region Textos descripcion Ventajas_Array
 	
-	public static string[] array_descripcion_ventaja_0 = {"Causan un mayor daño al impactar\nque los proyectiles normales\n\n+10 de daño en balas\n+20 de daño en misiles", "Causan un mayor daño al impactar\nque los proyectiles normales\n\n+10 de daño en balas\n+20 de daño en misiles"};
-	public static string[] array_descripcion_ventaja_1 = {"Las armas activas tienen un alcance mayor\n\n+20 metros", "Las armas activas tienen un alcance mayor\n\n+20 metros"};
-	public static string[] array_descripcion_ventaja_2 = {"Mayor numero de proyectiles por cargador\n\n+200 balas\n+10 misiles", "Mayor numero de proyectiles por cargador\n\n+200 balas\n+10 misiles"};
-	public static string[] array_descripcion_ventaja_3 = {"Somos inmunes a la sangre contaminada\nde los zombies al ser atropellados", "Somos inmunes a la sangre contaminada\nde los zombies al ser atropellados"};
-	public static string[] array_descripcion_ventaja_4 = {"Las ondas expansivas de las explosiones\nno afectan a nuestro vehiculo", "Las ondas expansivas de las explosiones\nno afectan a nuestro vehiculo"};
-	public static string[] array_descripcion_ventaja_5 = {"Un blindaje mejorado hace que los proyectiles\nenemigos causen menos daño", "Un blindaje mejorado hace que los proyectiles\nenemigos causen menos daño"};
-	public static string[] array_descripcion_ventaja_6 = {"Un motor mejorado nos da un extra de potencia\n\n+200 CV", "Un motor mejorado nos da un extra de potencia\n\n+200 CV"};
-	public static string[] array_descripcion_ventaja_7 = {"Un desposto de combustible mas grande\nnos permitira realizar la carrera sin repostar", "Un desposto de combustible mas grande\nnos permitira realizar la carrera sin repostar"};
-	public static string[] array_descripcion_ventaja_8 = {"Cambia nuestra ametralladora pesada por misiles.\nEstos causan un daño mucho mayor,\n pero poseen una cadencia de fuego menor", "Cambia nuestra ametralladora pesada por misiles.\nEstos causan un daño mucho mayor,\n pero poseen una cadencia de fuego menor"};
+	public static string[] array_descripcion_ventaja_0 = {"Causan un mayor daño al impactar\nque los proyectiles normales\n\n+10 de daño en balas\n+20 de daño en misiles", "Cause more damage on impact\nthan normal projectiles\n\n+10 bullet damage\n+20 missile damage"};
+	public static string[] array_descripcion_ventaja_1 = {"Las armas activas tienen un alcance mayor\n\n+20 metros", "Active weapons have a longer range\n\n+20 meters"};
+	public static string[] array_descripcion_ventaja_2 = {"Mayor numero de proyectiles por cargador\n\n+200 balas\n+10 misiles", "More projectiles per charger\n\n+200 bullets\n+10 missiles"};
+	public static string[] array_descripcion_ventaja_3 = {"Somos inmunes a la sangre contaminada\nde los zombies al ser atropellados", "We are immune to the contaminated blood\nof the zombies we run over"};
+	public static string[] array_descripcion_ventaja_4 = {"Las ondas expansivas de las explosiones\nno afectan a nuestro vehiculo", "The shock waves of explosions\ndo not affect our vehicle"};
+	public static string[] array_descripcion_ventaja_5 = {"Un blindaje mejorado hace que los proyectiles\nenemigos causen menos daño", "Improved armor makes enemy projectiles\ncause less damage"};
+	public static string[] array_descripcion_ventaja_6 = {"Un motor mejorado nos da un extra de potencia\n\n+200 CV", "An improved engine gives us extra power\n\n+200 HP"};
+	public static string[] array_descripcion_ventaja_7 = {"Un desposto de combustible mas grande\nnos permitira realizar la carrera sin repostar", "A bigger fuel tank\nlets us run the race without refuelling"};
+	public static string[] array_descripcion_ventaja_8 = {"Cambia nuestra ametralladora pesada por misiles.\nEstos causan un daño mucho mayor,\n pero poseen una cadencia de fuego menor", "Swaps our heavy machine gun for missiles.\nThey cause much more damage,\n but have a lower rate of fire"};
 	#endregion	
 
 

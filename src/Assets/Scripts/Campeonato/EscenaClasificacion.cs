@@ -210,6 +210,7 @@ public class EscenaResultadoCarrera : MonoBehaviour
         WWW w = new WWW(url, form);
 
 	    yield return w;
+		w.Dispose();
 	
 		datos_recibidos = true;
 	}

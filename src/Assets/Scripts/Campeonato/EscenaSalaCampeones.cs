@@ -178,12 +178,16 @@ public class EscenaSalaCampeones : MonoBehaviour
 		
     	if (!string.IsNullOrEmpty(w.error))
     	{
+			//Sin tabla, la unica fila dice el error
+			received_data = new Array(new string[] {"", w.error, ""});
+			numero_scores = 1;
     	} 
 		else		
 		{
         	received_data = new Array(Regex.Split(w.text, "</next>")); 
         	numero_scores = (int)(received_data.length - 1) / 3;
 		} //Fin IF NO HAY ERRORES
+		w.Dispose();
     } //Fin IENUMERATOR SHOW HIGH SCORE
 	
 	

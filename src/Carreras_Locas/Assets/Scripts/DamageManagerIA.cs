@@ -116,6 +116,7 @@ public class DamageManagerIA : MonoBehaviour {
 		script_activar_humo_ia.enabled = true;
 		barra_salud.SetActive(true);
 		salud = salud_original;
+		humo_averiado_activado = false;
 		muerto = false;
 	}
 	public void Main (){

@@ -164,6 +164,7 @@ public class EfectosCoche : MonoBehaviour {
 		if (rueda_delantera_derecha.GetGroundHit (out ground_hit_rueda_delantera_derecha)) {
 
 			if (ground_hit_rueda_delantera_derecha.collider.tag == "Tierra" && ground_hit_rueda_delantera_izquierda.collider != null && ground_hit_rueda_delantera_izquierda.collider.tag == "Tierra") superficie = "Tierra";
+			else superficie = ground_hit_rueda_delantera_derecha.collider.tag;
 
 			script_parametros_coche.EstablecerParametrosWheelColliders (superficie,0);
 		}

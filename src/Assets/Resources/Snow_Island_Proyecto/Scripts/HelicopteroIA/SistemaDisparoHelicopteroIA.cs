@@ -79,6 +79,7 @@ public class SistemaDisparoHelicopteroIA : MonoBehaviour
         {
             tiempo_disparo = Time.time + retardo_disparo;
             script_elementos_player.GetParticulasImpactosDisparoHelicopterosIA().SetActive(false);
+            tiempo_margen_comenzar_disparar = 0;
         }
     }
 

@@ -19,6 +19,9 @@ public class ObjetoMiniMap : MonoBehaviour {
 		
 		target = GameObject.FindGameObjectWithTag(TagObjetivo);
 		
+		// Sin objetivo, Update desactiva el marcador
+		if(!target) return;
+		
 		Vector3 posicion									= this.transform.position;
 		posicion.x											= target.transform.position.x;
 		this.transform.position								= posicion;
