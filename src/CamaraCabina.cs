@@ -30,5 +30,5 @@ public class CamaraCabina : MonoBehaviour {
 		objetivo_actual=array_objetivos[n];
 	}
 		
-	public new virtual void Main(){}
+	public virtual void Main(){}
 }

@@ -5,22 +5,22 @@ using UnityScript.Lang;
 [Serializable]
 public class CarSmoothFollow : MonoBehaviour
 {
-    public virtual new void SetAltura(float a)
+    public virtual void SetAltura(float a)
     {
         altura = a;
     }
 
-    public virtual new void SetDistancia(float d)
+    public virtual void SetDistancia(float d)
     {
         distancia = d;
     }
 
-    public virtual new void SetTarget(Transform t)
+    public virtual void SetTarget(Transform t)
     {
         target = t;
     }
 
-    public virtual new void Start()
+    public virtual void Start()
     {
         control = PlayerPrefs.GetString("Control", "Botones");
         script_gestionar_salida = ((GestionarSalida)GameObject.Find("GameLogic").GetComponent(typeof(GestionarSalida)));
@@ -32,12 +32,12 @@ public class CarSmoothFollow : MonoBehaviour
         distancia = 5;
     }
 
-    public virtual new void FixedUpdate()
+    public virtual void FixedUpdate()
     {
         velocidad_rigidbody = rigidbody_target.velocity.magnitude;
     }
 
-    public virtual new void LateUpdate()
+    public virtual void LateUpdate()
     {
         if (target)
         {

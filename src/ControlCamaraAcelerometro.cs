@@ -10,7 +10,7 @@ public class ControlCamaraAcelerometro : MonoBehaviour
         angulo = Vector3.zero;
     }
 
-    public virtual new void Start()
+    public virtual void Start()
     {
         control = PlayerPrefs.GetString("Control", "Botones_0");
         if (control == "Acelerometro")
@@ -23,12 +23,12 @@ public class ControlCamaraAcelerometro : MonoBehaviour
         }
     }
 
-    public virtual new void LateUpdate()
+    public virtual void LateUpdate()
     {
         GiroCamaraAcelerometro();
     }
 
-    public virtual new void GiroCamaraAcelerometro()
+    public virtual void GiroCamaraAcelerometro()
     {
         angulo.z = -Input.acceleration.x * 0.5f * maxima_inclinacion;
         transform.localRotation = Quaternion.Lerp(transform.localRotation, Quaternion.Euler(angulo), smooth * Time.deltaTime);

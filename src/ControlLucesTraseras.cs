@@ -5,14 +5,14 @@ using UnityScript.Lang;
 [Serializable]
 public class ControlLucesTraseras : MonoBehaviour
 {
-    public virtual new void Start()
+    public virtual void Start()
     {
         array_luces_traseras = GameObject.FindGameObjectsWithTag("LuzTrasera");
         escala_inicial = array_luces_traseras[0].transform.localScale.x;
         player = GameObject.FindGameObjectWithTag("Player");
     }
 
-    public virtual new void Update()
+    public virtual void Update()
     {
         escala_actual = Mathf.Sin(Time.time * velocidad) * rango + escala_inicial;
         for (int i = 0; i < array_luces_traseras.Length; i++)

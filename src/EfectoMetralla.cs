@@ -27,5 +27,5 @@ public class EfectoMetralla : MonoBehaviour {
 		}
 	}
 
-	public new virtual void Main(){}
+	public virtual void Main(){}
 }

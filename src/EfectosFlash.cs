@@ -42,5 +42,5 @@ public class EfectosFlash : MonoBehaviour {
 
 	}
 
-	public new virtual void Main(){}
+	public virtual void Main(){}
 }

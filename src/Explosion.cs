@@ -35,6 +35,6 @@ public class Explosion : MonoBehaviour {
 		script_pool_manager.ActivarHumoExplosion_0(transform.position);
 	}
 
-	public new virtual void Main(){}
+	public virtual void Main(){}
 
 }

@@ -347,6 +347,6 @@ public class PoolManager : MonoBehaviour {
 		}
 	}
 
-	public new virtual void Main(){}
+	public virtual void Main(){}
 		
 }

@@ -54,6 +54,6 @@ public class Reset : MonoBehaviour {
 		tiempo_desactivar=tiempo_de_vida+Time.time;
 	}
 		
-	public new virtual void Main(){}
+	public virtual void Main(){}
 	
 }
