@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 using System;
 
@@ -21,8 +20,8 @@ public class EscenaPrecarga : MonoBehaviour
 
 	public virtual void AjustarGUI()
 	{
-		guitext_nombre_circuito.text = RuntimeServices.op_Addition("Dia ", PlayerPrefs.GetInt("DiaActual", 0));
-		titulo.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(TextoJuego.campeonato_final_race, " - "), guitext_nombre_circuito.text);
+		guitext_nombre_circuito.text = "Dia " + PlayerPrefs.GetInt("DiaActual", 0);
+		titulo.text = TextoJuego.campeonato_final_race + " - " + guitext_nombre_circuito.text;
 		tocar_pantalla.text = TextoJuego.tocar_pantalla;
 		return;
 	}
