@@ -31,7 +31,7 @@ public class DamageManagerIA : MonoBehaviour {
 		script_gestion_items = (GestionItems)GameObject.Find("GameLogic").GetComponent(typeof(GestionItems));
 	}
 	public void Start (){
-		if((Reset)gameObject.GetComponent(typeof(Reset))) script_reset = (Reset)gameObject.GetComponent(typeof(Reset));
+		if(gameObject.GetComponent(typeof(Reset))) script_reset = (Reset)gameObject.GetComponent(typeof(Reset));
 	}
 	public void ApplyDamage ( float  damage  ){
 		salud -= damage;

@@ -202,7 +202,7 @@ public class EscenaOpcionesControlSetting : MonoBehaviour
 		{
 			cargando_escena = true;
 			efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip, 1);
-			yield return (object)new WaitForSeconds(efecto_sonido_boton.clip.length);
+			yield return new WaitForSeconds(efecto_sonido_boton.clip.length);
 			Application.LoadLevel(escena);
 		}
 		yield break;

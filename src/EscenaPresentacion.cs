@@ -15,7 +15,7 @@ public class EscenaPresentacion : MonoBehaviour
 
 	public virtual IEnumerator Start()
 	{
-		yield return (object)new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3);
 		if (PlayerPrefs.GetString("NombrePiloto") != string.Empty)
 		{
 			Application.LoadLevel("MENU_PRINCIPAL");

@@ -30,15 +30,15 @@ public class EscenaReglajesCajaCambios : MonoBehaviour
 		efecto_sonido_boton = (AudioSource)gameObject.GetComponent(typeof(AudioSource));
 		if (tipo_reglajes == TipoReglajes.Formula_1)
 		{
-			array_velocidad_maxima_marchas = (float[])new Array((IEnumerable)ReglajesCoche.array_velocidad_maxima_marchas_formula_1).ToBuiltin(typeof(float));
-			array_reglajes = (float[])new Array((IEnumerable)ReglajesCoche.array_reglajes_formula_1).ToBuiltin(typeof(float));
+			array_velocidad_maxima_marchas = (float[])new Array(ReglajesCoche.array_velocidad_maxima_marchas_formula_1).ToBuiltin(typeof(float));
+			array_reglajes = (float[])new Array(ReglajesCoche.array_reglajes_formula_1).ToBuiltin(typeof(float));
 		}
 		else
 		{
 			if (tipo_reglajes == TipoReglajes.Rally)
 			{
-				array_velocidad_maxima_marchas = (float[])new Array((IEnumerable)ReglajesCoche.array_velocidad_maxima_marchas_rally).ToBuiltin(typeof(float));
-				array_reglajes = (float[])new Array((IEnumerable)ReglajesCoche.array_reglajes_rally).ToBuiltin(typeof(float));
+				array_velocidad_maxima_marchas = (float[])new Array(ReglajesCoche.array_velocidad_maxima_marchas_rally).ToBuiltin(typeof(float));
+				array_reglajes = (float[])new Array(ReglajesCoche.array_reglajes_rally).ToBuiltin(typeof(float));
 			}
 		}
 		EstablecerParametrosOnGUI();
@@ -97,13 +97,13 @@ public class EscenaReglajesCajaCambios : MonoBehaviour
 					boton_restaurar_reglajes_pulsado = false;
 					if (tipo_reglajes == TipoReglajes.Formula_1)
 					{
-						array_velocidad_maxima_marchas = (float[])new Array((IEnumerable)ReglajesCoche.array_velocidad_maxima_marchas_formula_1).ToBuiltin(typeof(float));
+						array_velocidad_maxima_marchas = (float[])new Array(ReglajesCoche.array_velocidad_maxima_marchas_formula_1).ToBuiltin(typeof(float));
 					}
 					else
 					{
 						if (tipo_reglajes == TipoReglajes.Rally)
 						{
-							array_velocidad_maxima_marchas = (float[])new Array((IEnumerable)ReglajesCoche.array_velocidad_maxima_marchas_rally).ToBuiltin(typeof(float));
+							array_velocidad_maxima_marchas = (float[])new Array(ReglajesCoche.array_velocidad_maxima_marchas_rally).ToBuiltin(typeof(float));
 						}
 					}
 				}
@@ -116,36 +116,36 @@ public class EscenaReglajesCajaCambios : MonoBehaviour
 		GUI.skin = mi_skin;
 		mi_skin.label.fontSize = Screen.width / 40;
 		GUILayout.BeginArea(new Rect(pos_x_area, pos_y_area, ancho_area, alto_area));
-		GUILayout.BeginVertical(new GUILayoutOption[0]);
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label(TextoJuego.marcha + " 1", new GUILayoutOption[0]);
-		array_velocidad_maxima_marchas[0] = GUILayout.HorizontalSlider(array_velocidad_maxima_marchas[0], array_reglajes[0], array_reglajes[1], new GUILayoutOption[0]);
-		GUILayout.Label(Mathf.FloorToInt(array_velocidad_maxima_marchas[0]).ToString() + " Km/h", new GUILayoutOption[0]);
+		GUILayout.BeginVertical();
+		GUILayout.BeginHorizontal();
+		GUILayout.Label(TextoJuego.marcha + " 1");
+		array_velocidad_maxima_marchas[0] = GUILayout.HorizontalSlider(array_velocidad_maxima_marchas[0], array_reglajes[0], array_reglajes[1]);
+		GUILayout.Label(Mathf.FloorToInt(array_velocidad_maxima_marchas[0]).ToString() + " Km/h");
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label(TextoJuego.marcha + " 2", new GUILayoutOption[0]);
-		array_velocidad_maxima_marchas[1] = GUILayout.HorizontalSlider(array_velocidad_maxima_marchas[1], array_reglajes[2], array_reglajes[3], new GUILayoutOption[0]);
-		GUILayout.Label(Mathf.FloorToInt(array_velocidad_maxima_marchas[1]).ToString() + " Km/h", new GUILayoutOption[0]);
+		GUILayout.BeginHorizontal();
+		GUILayout.Label(TextoJuego.marcha + " 2");
+		array_velocidad_maxima_marchas[1] = GUILayout.HorizontalSlider(array_velocidad_maxima_marchas[1], array_reglajes[2], array_reglajes[3]);
+		GUILayout.Label(Mathf.FloorToInt(array_velocidad_maxima_marchas[1]).ToString() + " Km/h");
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label(TextoJuego.marcha + " 3", new GUILayoutOption[0]);
-		array_velocidad_maxima_marchas[2] = GUILayout.HorizontalSlider(array_velocidad_maxima_marchas[2], array_reglajes[4], array_reglajes[5], new GUILayoutOption[0]);
-		GUILayout.Label(Mathf.FloorToInt(array_velocidad_maxima_marchas[2]).ToString() + " Km/h", new GUILayoutOption[0]);
+		GUILayout.BeginHorizontal();
+		GUILayout.Label(TextoJuego.marcha + " 3");
+		array_velocidad_maxima_marchas[2] = GUILayout.HorizontalSlider(array_velocidad_maxima_marchas[2], array_reglajes[4], array_reglajes[5]);
+		GUILayout.Label(Mathf.FloorToInt(array_velocidad_maxima_marchas[2]).ToString() + " Km/h");
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label(TextoJuego.marcha + " 4", new GUILayoutOption[0]);
-		array_velocidad_maxima_marchas[3] = GUILayout.HorizontalSlider(array_velocidad_maxima_marchas[3], array_reglajes[6], array_reglajes[7], new GUILayoutOption[0]);
-		GUILayout.Label(Mathf.FloorToInt(array_velocidad_maxima_marchas[3]).ToString() + " Km/h", new GUILayoutOption[0]);
+		GUILayout.BeginHorizontal();
+		GUILayout.Label(TextoJuego.marcha + " 4");
+		array_velocidad_maxima_marchas[3] = GUILayout.HorizontalSlider(array_velocidad_maxima_marchas[3], array_reglajes[6], array_reglajes[7]);
+		GUILayout.Label(Mathf.FloorToInt(array_velocidad_maxima_marchas[3]).ToString() + " Km/h");
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label(TextoJuego.marcha + " 5", new GUILayoutOption[0]);
-		array_velocidad_maxima_marchas[4] = GUILayout.HorizontalSlider(array_velocidad_maxima_marchas[4], array_reglajes[8], array_reglajes[9], new GUILayoutOption[0]);
-		GUILayout.Label(Mathf.FloorToInt(array_velocidad_maxima_marchas[4]).ToString() + " Km/h", new GUILayoutOption[0]);
+		GUILayout.BeginHorizontal();
+		GUILayout.Label(TextoJuego.marcha + " 5");
+		array_velocidad_maxima_marchas[4] = GUILayout.HorizontalSlider(array_velocidad_maxima_marchas[4], array_reglajes[8], array_reglajes[9]);
+		GUILayout.Label(Mathf.FloorToInt(array_velocidad_maxima_marchas[4]).ToString() + " Km/h");
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Label(TextoJuego.marcha + " 6", new GUILayoutOption[0]);
-		array_velocidad_maxima_marchas[5] = GUILayout.HorizontalSlider(array_velocidad_maxima_marchas[5], array_reglajes[10], array_reglajes[11], new GUILayoutOption[0]);
-		GUILayout.Label(Mathf.FloorToInt(array_velocidad_maxima_marchas[5]).ToString() + " Km/h", new GUILayoutOption[0]);
+		GUILayout.BeginHorizontal();
+		GUILayout.Label(TextoJuego.marcha + " 6");
+		array_velocidad_maxima_marchas[5] = GUILayout.HorizontalSlider(array_velocidad_maxima_marchas[5], array_reglajes[10], array_reglajes[11]);
+		GUILayout.Label(Mathf.FloorToInt(array_velocidad_maxima_marchas[5]).ToString() + " Km/h");
 		GUILayout.EndHorizontal();
 		mi_skin.label.normal.textColor = Color.white;
 		GUILayout.Space(Screen.height * 0.05f);
@@ -160,13 +160,13 @@ public class EscenaReglajesCajaCambios : MonoBehaviour
 		mi_skin.label.fontSize = Screen.width / 40;
 		mi_skin.label.fixedWidth = Screen.width * 0.15f;
 		ancho_area = Screen.width * 0.9f;
-		alto_area = (float)(Screen.width / 2);
+		alto_area = Screen.width / 2;
 		pos_x_area = Screen.width * 0.1f;
 		pos_y_area = Screen.height * 0.25f;
 		mi_skin.horizontalSlider.fixedWidth = ancho_area * 0.5f;
-		mi_skin.horizontalSlider.fixedHeight = (float)(Screen.width / 30);
-		mi_skin.horizontalSliderThumb.fixedHeight = (float)(Screen.width / 30);
-		mi_skin.horizontalSliderThumb.fixedWidth = (float)(Screen.width / 30);
+		mi_skin.horizontalSlider.fixedHeight = Screen.width / 30;
+		mi_skin.horizontalSliderThumb.fixedHeight = Screen.width / 30;
+		mi_skin.horizontalSliderThumb.fixedWidth = Screen.width / 30;
 	}
 
 	public virtual void AjustarGUI()
@@ -182,7 +182,7 @@ public class EscenaReglajesCajaCambios : MonoBehaviour
 		{
 			cargando_escena = true;
 			efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip, 1);
-			yield return (object)new WaitForSeconds(efecto_sonido_boton.clip.length);
+			yield return new WaitForSeconds(efecto_sonido_boton.clip.length);
 			Application.LoadLevel(escena);
 		}
 		yield break;

@@ -185,7 +185,7 @@ public class EscenaSalaCampeones : MonoBehaviour
 		else		
 		{
         	received_data = new Array(Regex.Split(w.text, "</next>")); 
-        	numero_scores = (int)(received_data.length - 1) / 3;
+        	numero_scores = (received_data.length - 1) / 3;
 		} //Fin IF NO HAY ERRORES
 		w.Dispose();
     } //Fin IENUMERATOR SHOW HIGH SCORE

@@ -445,13 +445,13 @@ public class ParametrosCoche : MonoBehaviour {
 		if (tipo_reglajes == TipoReglajes.Formula_1) {
 
 			//Asignar los valores del array de velocidades máximas por cada marcha en fórmula 1
-			array_velocidad_maxima_marchas = (float[]) new Array((IEnumerable) ReglajesCoche.array_velocidad_maxima_marchas_formula_1).ToBuiltin(typeof(float));
+			array_velocidad_maxima_marchas = (float[]) new Array(ReglajesCoche.array_velocidad_maxima_marchas_formula_1).ToBuiltin(typeof(float));
 
 		}//Fin del if
 		else if (tipo_reglajes == TipoReglajes.Rally) {
 
 			//Asignar los valores del array de velocidades máximas por cada marcha en rally
-			array_velocidad_maxima_marchas = (float[]) new Array((IEnumerable) ReglajesCoche.array_velocidad_maxima_marchas_rally).ToBuiltin(typeof(float));
+			array_velocidad_maxima_marchas = (float[]) new Array(ReglajesCoche.array_velocidad_maxima_marchas_rally).ToBuiltin(typeof(float));
 
 		}//Fin del else if
 
@@ -459,7 +459,7 @@ public class ParametrosCoche : MonoBehaviour {
 		sensibilidad_controles = PlayerPrefs.GetFloat("SensibilidadControles", (max_sensibilidad_controles + min_sensibilidad_controles) / 2);
 
 		//Colocar el valor por defecto del input de frenado
-		input_frenos = PlayerPrefs.GetFloat("AjustesInputFrenos", (max_input_frenos + min_input_frenos) / (float) 1.5);
+		input_frenos = PlayerPrefs.GetFloat("AjustesInputFrenos", (max_input_frenos + min_input_frenos) / 1.5f);
 
 		//Colocar el valor por defecto de la ayuda a la conducción
 		if ((PlayerPrefs.GetInt("AyudaDireccion", 1)) == 0) {
@@ -524,7 +524,7 @@ public class ParametrosCoche : MonoBehaviour {
 		SetSensibilidadControles((max_sensibilidad_controles + min_sensibilidad_controles) / 2);
 
 		//Colocar el valor por defecto del input de frenado
-		SetInputFrenos((max_input_frenos + min_input_frenos) / (float) 1.5);
+		SetInputFrenos((max_input_frenos + min_input_frenos) / 1.5f);
 
 		//Colocar ayuda a la conducción activada
 		SetAyudaDireccion(true);
@@ -725,7 +725,7 @@ public class ParametrosCoche : MonoBehaviour {
 				else {
 
 					//En las ruedas traseras
-					float sideways_friction_stiffness_factor = (curva_de_friccion.sideways_friction_stiffness_factor * factor_stiffness_friccion_lateral_trompo) * (float) 0.5;
+					float sideways_friction_stiffness_factor = (curva_de_friccion.sideways_friction_stiffness_factor * factor_stiffness_friccion_lateral_trompo) * 0.5f;
 
 					wheelFriction = array_wheel_colliders[i].sidewaysFriction;
 

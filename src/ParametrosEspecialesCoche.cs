@@ -177,7 +177,7 @@ public class ParametrosEspecialesCoche : MonoBehaviour {
 		if (VariablesGlobales.ventaja_cargadores_ampliados) {
 
 			//Incremento de un 50% en la munición del coche
-			municion_original = (int) (municion_original * (float) 1.5);
+			municion_original = (int) (municion_original * 1.5f);
 
 		}//Fin del if
 
