@@ -9,12 +9,10 @@ public class BarraSaludIA : MonoBehaviour {
 		script_damage_manager = (DamageManagerIA)GetComponent(typeof(DamageManagerIA));
 	}
 	public void Update (){
-		float neo_salud = script_damage_manager.salud/500;
+		float escala = script_damage_manager.salud/500;
 		Vector3 escala_barra = barra_salud.transform.localScale;
-		float escala_x;
-		escala_barra.x = escala_x = neo_salud;
-		Vector3 escala_nueva;
-		barra_salud.transform.localScale = escala_nueva = escala_barra;
+		escala_barra.x = escala;
+		barra_salud.transform.localScale = escala_barra;
 	}
 	public void Main (){
 	}

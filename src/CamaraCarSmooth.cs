@@ -27,10 +27,9 @@ public virtual void Start ()
 {	
 	target=GameObject.FindGameObjectWithTag("Player");
 
-	float v1 = target.transform.eulerAngles.y;
-	Vector3 v2 = transform.eulerAngles ;
-	v2.y=v1; 
- 	this.transform.eulerAngles =  v2 ;
+	Vector3 angulos = transform.eulerAngles;
+	angulos.y = target.transform.eulerAngles.y;
+	this.transform.eulerAngles = angulos;
 }
 
 public virtual void FixedUpdate()

@@ -55,8 +55,6 @@ public class CambioCamara : MonoBehaviour
 		*	PULSACIÓN BOTÓN CÁMARA				*
 		* ***********************************	*/
 		// recorramos todas las pulsaciones
-		bool boton_pulsado = true;
-		
 		for (int i = 0; i < Input.touchCount; i++)
 		{   
 			// buscamos una pulsación nueva
@@ -71,7 +69,7 @@ public class CambioCamara : MonoBehaviour
 		}
 		
 		// Si se ha pulsado el botón, cambiamos la vista de la camara
-		if(boton_cambio_camara_pulsado == boton_pulsado){
+		if(boton_cambio_camara_pulsado){
 			// Ponemos que el boton ya no ha sido pulsado
 			boton_cambio_camara_pulsado = false;
 			

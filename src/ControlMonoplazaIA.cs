@@ -103,12 +103,9 @@ public class ControlMonoplazaIA : MonoBehaviour {
 	}
 	public void Start (){
 		player = GameObject.FindGameObjectWithTag("Player");
-		float neo_posicion_y = -0.52f;
 		Vector3 centro_masa = rigidbody.centerOfMass;
-		float centro_y;
-		centro_masa.y = centro_y = neo_posicion_y;
-		Vector3 centro_masa_nuevo;
-		rigidbody.centerOfMass = centro_masa_nuevo = centro_masa;
+		centro_masa.y = -0.52f;
+		rigidbody.centerOfMass = centro_masa;
 		posicion_y_estable = transform.position.y;
 	}
 	public void Update (){
@@ -237,12 +234,9 @@ public class ControlMonoplazaIA : MonoBehaviour {
 		tiempo_parado = 0;
 		transform.position = new Vector3(Mathf.FloorToInt(active_waypoint.gameObject.transform.position.x), posicion_y_estable, Mathf.FloorToInt(active_waypoint.gameObject.transform.position.z));
 		transform.rotation = Quaternion.identity;
-		float neo_posicion_y = -0.52f;
 		Vector3 centro_masa = rigidbody.centerOfMass;
-		float centro_y;
-		centro_masa.y = centro_y = neo_posicion_y;
-		Vector3 centro_masa_nuevo;
-		rigidbody.centerOfMass = centro_masa_nuevo = centro_masa;
+		centro_masa.y = -0.52f;
+		rigidbody.centerOfMass = centro_masa;
 		rigidbody.velocity = Vector3.zero;
 		yield return new WaitForSeconds(5);
 		volteando_vehiculo = false;

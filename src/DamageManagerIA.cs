@@ -53,9 +53,8 @@ public class DamageManagerIA : MonoBehaviour {
 		}
 	}
 	public void Dead (){
-		bool activo = true;
 		muerto = true;
-		if(enabled == activo){
+		if(enabled){
 			if(gameObject.name == "PlayerIA"){
 				script_gestion_items.ActivarItem(transform);
 				if(efecto_explosion)

@@ -38,8 +38,6 @@ public class EscenaIntroducirNombre : MonoBehaviour
 
     public virtual void Update()
     {
-        bool pulsado;
-        pulsado = true;
         for (int i = 0; i < Input.touchCount; i++)
         {
             if (Input.GetTouch(i).phase == TouchPhase.Began)
@@ -52,7 +50,7 @@ public class EscenaIntroducirNombre : MonoBehaviour
             }
         }
         nombre_piloto_grande.text = texto_teclado.text;
-        if (Input.touchCount == 0 && boton_guardar_configuracion_pulsado == pulsado)
+        if (Input.touchCount == 0 && boton_guardar_configuracion_pulsado)
         {
             boton_guardar_configuracion_pulsado = false;
             PlayerPrefs.SetString("NombrePiloto", texto_teclado.text);

@@ -59,7 +59,6 @@ public class EscenaListadoClasificacion : MonoBehaviour
 	//----------------------------------------------------
 	public virtual void Update()
 	{
-		var pulsado = true;
 		for (var i = 0; i < Input.touchCount; i++)
 		{
 			if (Input.GetTouch(i).phase == TouchPhase.Began)
@@ -72,7 +71,7 @@ public class EscenaListadoClasificacion : MonoBehaviour
 		
 		if(Input.touchCount == 0)
 		{
-			if(boton_menu_principal_pulsado == pulsado){StartCoroutine(CargarEscena("ESCENA_INTERMEDIA_INTERSTICIAL"));return;}
+			if(boton_menu_principal_pulsado){StartCoroutine(CargarEscena("ESCENA_INTERMEDIA_INTERSTICIAL"));return;}
 		}
 	}
 //----------------------------------------------------

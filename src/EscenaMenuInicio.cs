@@ -42,8 +42,6 @@ public class EscenaMenuInicio : MonoBehaviour
 //----------------------------------------------------
 	public virtual void Update()
 	{
-		var pulsado = true;
-		
 		for (var i = 0; i < Input.touchCount; i++)
 		{
 			if (Input.GetTouch(i).phase == TouchPhase.Began)
@@ -63,13 +61,13 @@ public class EscenaMenuInicio : MonoBehaviour
 		if(Input.touchCount == 0)
 		{
 			
-			if(boton_a_correr_pulsado == pulsado){StartCoroutine(CargarEscena("ESCENA_SELECCION_COCHE"));return;}	
-			else if(boton_clasificacion_campeonato_pulsado == pulsado){StartCoroutine(CargarEscena("ESCENA_LISTADO_CLASIFICACION"));return;}	
-			else if(boton_salir_pulsado == pulsado){Application.Quit();return;}
-			else if(boton_logros_pulsado == pulsado){StartCoroutine(CargarEscena("ESCENA_SALA_DE_CAMPEONES"));return;}
-			else if(boton_opciones_pulsado == pulsado){StartCoroutine(CargarEscena("MENU_OPTIONS_RACING"));return;}	
-			else if(boton_control_setting_pulsado == pulsado){StartCoroutine(CargarEscena("MENU_OPTIONS_CONTROL_SETTING"));return;}	
-			else if(boton_establecer_nombre_pulsado == pulsado){StartCoroutine(CargarEscena("ESCENA_INTRODUCIR_NOMBRE_SESION"));return;}	
+			if(boton_a_correr_pulsado){StartCoroutine(CargarEscena("ESCENA_SELECCION_COCHE"));return;}	
+			else if(boton_clasificacion_campeonato_pulsado){StartCoroutine(CargarEscena("ESCENA_LISTADO_CLASIFICACION"));return;}	
+			else if(boton_salir_pulsado){Application.Quit();return;}
+			else if(boton_logros_pulsado){StartCoroutine(CargarEscena("ESCENA_SALA_DE_CAMPEONES"));return;}
+			else if(boton_opciones_pulsado){StartCoroutine(CargarEscena("MENU_OPTIONS_RACING"));return;}	
+			else if(boton_control_setting_pulsado){StartCoroutine(CargarEscena("MENU_OPTIONS_CONTROL_SETTING"));return;}	
+			else if(boton_establecer_nombre_pulsado){StartCoroutine(CargarEscena("ESCENA_INTRODUCIR_NOMBRE_SESION"));return;}	
 		}
 	}
 	//----------------------------------------------------

@@ -54,7 +54,6 @@ public class EscenaOpcionesCarrera : MonoBehaviour
 //----------------------------------------------------
 	public virtual void Update()
 	{
-		var pulsado = true;
 		for (var i = 0; i < Input.touchCount; i++)
 		{
 			if (Input.GetTouch(i).phase == TouchPhase.Began)
@@ -74,13 +73,13 @@ public class EscenaOpcionesCarrera : MonoBehaviour
 		
 		if(Input.touchCount == 0)
 		{
-			if(boton_guardar_configuracion_pulsado == pulsado){boton_guardar_configuracion_pulsado=false;StartCoroutine(CargarEscena("MENU_PRINCIPAL"));return;}
-			else if(boton_3_vuelta_pulsado == pulsado){efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip,1);boton_3_vuelta_pulsado=false;PlayerPrefs.SetInt("NumeroVueltasCarreras",3);MostrarSimboloBotonesActivos();return;}
-			else if(boton_5_vuelta_pulsado == pulsado){efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip,1);boton_5_vuelta_pulsado=false;PlayerPrefs.SetInt("NumeroVueltasCarreras",5);MostrarSimboloBotonesActivos();return;}
-			else if(boton_10_vuelta_pulsado == pulsado){efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip,1);boton_10_vuelta_pulsado=false;PlayerPrefs.SetInt("NumeroVueltasCarreras",10);MostrarSimboloBotonesActivos();return;}
-			else if(boton_dificultad_easy_pulsado == pulsado){efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip,1);boton_dificultad_easy_pulsado=false;PlayerPrefs.SetString("Dificultad","Easy");MostrarSimboloBotonesActivos();return;}
-			else if(boton_dificultad_medium_pulsado == pulsado){efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip,1);boton_dificultad_medium_pulsado=false;PlayerPrefs.SetString("Dificultad","Medium");MostrarSimboloBotonesActivos();return;}
-			else if(boton_dificultad_hard_pulsado == pulsado){efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip,1);boton_dificultad_hard_pulsado=false;PlayerPrefs.SetString("Dificultad","Hard");MostrarSimboloBotonesActivos();return;}
+			if(boton_guardar_configuracion_pulsado){boton_guardar_configuracion_pulsado=false;StartCoroutine(CargarEscena("MENU_PRINCIPAL"));return;}
+			else if(boton_3_vuelta_pulsado){efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip,1);boton_3_vuelta_pulsado=false;PlayerPrefs.SetInt("NumeroVueltasCarreras",3);MostrarSimboloBotonesActivos();return;}
+			else if(boton_5_vuelta_pulsado){efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip,1);boton_5_vuelta_pulsado=false;PlayerPrefs.SetInt("NumeroVueltasCarreras",5);MostrarSimboloBotonesActivos();return;}
+			else if(boton_10_vuelta_pulsado){efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip,1);boton_10_vuelta_pulsado=false;PlayerPrefs.SetInt("NumeroVueltasCarreras",10);MostrarSimboloBotonesActivos();return;}
+			else if(boton_dificultad_easy_pulsado){efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip,1);boton_dificultad_easy_pulsado=false;PlayerPrefs.SetString("Dificultad","Easy");MostrarSimboloBotonesActivos();return;}
+			else if(boton_dificultad_medium_pulsado){efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip,1);boton_dificultad_medium_pulsado=false;PlayerPrefs.SetString("Dificultad","Medium");MostrarSimboloBotonesActivos();return;}
+			else if(boton_dificultad_hard_pulsado){efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip,1);boton_dificultad_hard_pulsado=false;PlayerPrefs.SetString("Dificultad","Hard");MostrarSimboloBotonesActivos();return;}
 		}
 	}
 	//----------------------------------------------------

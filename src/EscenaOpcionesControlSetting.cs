@@ -37,7 +37,6 @@ public class EscenaOpcionesControlSetting : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool cuenta = true;
 		{
 			int i = 0;
 			while (i < Input.touchCount)
@@ -83,14 +82,14 @@ public class EscenaOpcionesControlSetting : MonoBehaviour
 		}
 		if (Input.touchCount == 0)
 		{
-			if (boton_guardar_configuracion_pulsado == cuenta)
+			if (boton_guardar_configuracion_pulsado)
 			{
 				boton_guardar_configuracion_pulsado = false;
 				StartCoroutine(CargarEscena("MENU_PRINCIPAL"));
 			}
 			else
 			{
-				if (boton_control_botones_0_pulsado == cuenta)
+				if (boton_control_botones_0_pulsado)
 				{
 					efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip, 1);
 					boton_control_botones_0_pulsado = false;
@@ -100,7 +99,7 @@ public class EscenaOpcionesControlSetting : MonoBehaviour
 				}
 				else
 				{
-					if (boton_control_botones_1_pulsado == cuenta)
+					if (boton_control_botones_1_pulsado)
 					{
 						efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip, 1);
 						boton_control_botones_1_pulsado = false;
@@ -110,7 +109,7 @@ public class EscenaOpcionesControlSetting : MonoBehaviour
 					}
 					else
 					{
-						if (boton_control_volante_joystick_pulsado == cuenta)
+						if (boton_control_volante_joystick_pulsado)
 						{
 							efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip, 1);
 							boton_control_volante_joystick_pulsado = false;
@@ -120,7 +119,7 @@ public class EscenaOpcionesControlSetting : MonoBehaviour
 						}
 						else
 						{
-							if (boton_control_acelerometro_pulsado == cuenta)
+							if (boton_control_acelerometro_pulsado)
 							{
 								efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip, 1);
 								boton_control_acelerometro_pulsado = false;

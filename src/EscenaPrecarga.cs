@@ -28,7 +28,6 @@ public class EscenaPrecarga : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool cuenta = true;
 		{
 			int i = 0;
 			while (i < Input.touchCount)
@@ -42,7 +41,7 @@ public class EscenaPrecarga : MonoBehaviour
 		}
 		if (Input.touchCount == 0)
 		{
-			if (pantalla_pulsada == cuenta)
+			if (pantalla_pulsada)
 			{
 				pantalla_pulsada = false;
 				gui_loading.gameObject.SetActive(true);

@@ -53,7 +53,6 @@ public class EscenaReglajesCajaCambios : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool cuenta = true;
 		{
 			int i = 0;
 			while (i < Input.touchCount)
@@ -78,7 +77,7 @@ public class EscenaReglajesCajaCambios : MonoBehaviour
 		}
 		if (Input.touchCount == 0)
 		{
-			if (boton_guardar_configuracion_pulsado == cuenta)
+			if (boton_guardar_configuracion_pulsado)
 			{
 				boton_guardar_configuracion_pulsado = false;
 				PlayerPrefs.SetFloat("Marcha_1", array_velocidad_maxima_marchas[0]);
@@ -91,7 +90,7 @@ public class EscenaReglajesCajaCambios : MonoBehaviour
 			}
 			else
 			{
-				if (boton_restaurar_reglajes_pulsado == cuenta)
+				if (boton_restaurar_reglajes_pulsado)
 				{
 					efecto_sonido_boton.PlayOneShot(efecto_sonido_boton.clip, 1);
 					boton_restaurar_reglajes_pulsado = false;

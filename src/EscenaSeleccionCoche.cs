@@ -85,8 +85,6 @@ public virtual void Start ()
 
 public virtual void Update () 
 {
-	bool ko=true;
-	
 	for (int i = 0; i < Input.touchCount; i++) 
 	{	
 		if (Input.GetTouch(i).phase == TouchPhase.Began)
@@ -129,32 +127,32 @@ public virtual void Update ()
 	
 	if (Input.touchCount==0)
 	{
-		if (boton_iniciar_carrera_pulsado==ko)
+		if (boton_iniciar_carrera_pulsado)
 		{
 			boton_iniciar_carrera_pulsado=false;
 			VariablesGlobales.coche_seleccionado=contador_coche;
 			StartCoroutine(CargarEscena ("ESCENA_SELECCION_CIRCUITO"));
 		}
 		
-		else if (boton_menu_principal_pulsado==ko)
+		else if (boton_menu_principal_pulsado)
 		{
 			boton_menu_principal_pulsado=false;
 			StartCoroutine(CargarEscena ("MENU_PRINCIPAL"));
 		}
 
-		else if (boton_ventajas_pulsado==ko)
+		else if (boton_ventajas_pulsado)
 		{
 			boton_ventajas_pulsado=false;
 			StartCoroutine(CargarEscena ("ESCENA_SELECCION_VENTAJAS"));
 		}
 
-		else if (boton_reglajes_caja_cambios_pulsado==ko)
+		else if (boton_reglajes_caja_cambios_pulsado)
 		{
 			boton_reglajes_caja_cambios_pulsado=false;
 			StartCoroutine(CargarEscena ("MENU_REGLAJES_CAJA_CAMBIOS"));
 		}
 
-		else if (boton_flecha_derecha_pulsado==ko)
+		else if (boton_flecha_derecha_pulsado)
 		{	
 			boton_flecha_derecha_pulsado=false;
 			Color c1 = boton_flecha_derecha.color;
@@ -174,7 +172,7 @@ public virtual void Update ()
 		}
 			
 			
-		else if (boton_flecha_izquierda_pulsado==ko)
+		else if (boton_flecha_izquierda_pulsado)
 		{
 			boton_flecha_izquierda_pulsado=false;
 			Color c1 = boton_flecha_izquierda.color;

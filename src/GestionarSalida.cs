@@ -65,46 +65,44 @@ public class GestionarSalida : MonoBehaviour
 	
 	void Update ()
 	{
-		bool enciende = true;
-		
 		// Si no está la salida permitida
 		if(!salida_permitida){
 			// Cuando llegue el momento del semaforo, lo enciende
 			if(!(tiempo_semaforo_1 >= Time.time) && (!semaforo_1_desactivado)){
-				semaforo_1.gameObject.SetActive(enciende);
+				semaforo_1.gameObject.SetActive(true);
 				semaforo_1_desactivado = true;
 				}
 			
 			// Cuando llegue el momento del semaforo, lo enciende
 			if(!(tiempo_semaforo_2 >= Time.time) && (!semaforo_2_desactivado)){
-				semaforo_2.gameObject.SetActive(enciende);
+				semaforo_2.gameObject.SetActive(true);
 				semaforo_2_desactivado = true;
 				
 				}
 	
 			// Cuando llegue el momento del semaforo, lo enciende
 			if(!(tiempo_semaforo_3 >= Time.time) && (!semaforo_3_desactivado)){
-				semaforo_3.gameObject.SetActive(enciende);
+				semaforo_3.gameObject.SetActive(true);
 				semaforo_3_desactivado = true;
 				
 			}
 			
 			// Cuando llegue el momento del semaforo, lo enciende
 			if(!(tiempo_semaforo_4 >= Time.time) && (!semaforo_4_desactivado)){
-				semaforo_4.gameObject.SetActive(enciende);
+				semaforo_4.gameObject.SetActive(true);
 				semaforo_4_desactivado = true;
 				
 			}
 				
 			// Cuando llegue el momento del semaforo, lo enciende
 			if(!(tiempo_semaforo_5 >= Time.time) && (!semaforo_5_desactivado)){
-				semaforo_5.gameObject.SetActive(enciende);
+				semaforo_5.gameObject.SetActive(true);
 				semaforo_5_desactivado = true;
 				
 			}
 			
 			// Llegado el tiempo, se apagan todos los semáforos y se permite la salida
-			if(!(tiempo_salida >= Time.time) && (semaforo_5_desactivado == enciende)){
+			if(!(tiempo_salida >= Time.time) && semaforo_5_desactivado){
 				salida_permitida = true;
 				
 				// Una vez se haya empezado liberado la carrera se desactivan todos los semáforos

@@ -92,8 +92,6 @@ public class MenuAjustes_Y_Pausa : MonoBehaviour {
 	 * 
 	 * */	
 	public virtual void Update () {
-		bool cierto = true;
-		
 
 		
 		for(int numero_input = 0; numero_input < Input.touchCount; numero_input++ ) {
@@ -131,7 +129,7 @@ public class MenuAjustes_Y_Pausa : MonoBehaviour {
 		 
 		if(Input.touchCount == 0) {
 			// Boton Menu Ajustes Pulsado - Se muestra el menú de ajustes
-			if(boton_menu_ajustes_pulsado == cierto) {
+			if(boton_menu_ajustes_pulsado) {
 				mostrar_menu_ajustes = true;
 				boton_menu_ajustes_pulsado = false;
 
@@ -166,7 +164,7 @@ public class MenuAjustes_Y_Pausa : MonoBehaviour {
 					
 			// Se cierra el menú de ajustes y se reanuda el juego	
 			
-			}else if(boton_continuar_pulsado == cierto) {
+			}else if(boton_continuar_pulsado) {
 				mostrar_menu_ajustes = false;
 				boton_continuar_pulsado = false;
 				
@@ -205,7 +203,7 @@ public class MenuAjustes_Y_Pausa : MonoBehaviour {
 			
 			// Se sale del juego y se va al menú principal	
 			
-			}else if(boton_main_menu_pulsado == cierto) {
+			}else if(boton_main_menu_pulsado) {
 				mostrar_menu_ajustes = false;
 				boton_main_menu_pulsado = false;
 
@@ -218,7 +216,7 @@ public class MenuAjustes_Y_Pausa : MonoBehaviour {
 				boton_continuar_pulsado = true;
 			// Boton ayuda direccion Pulsado - Muestra la ayuda de direccion
 			
-			}else if(boton_ayuda_direccion_pulsado == cierto) {
+			}else if(boton_ayuda_direccion_pulsado) {
 				boton_ayuda_direccion_pulsado = false;
 				
 				if(ayuda_direccion_activada == true) {
@@ -230,7 +228,7 @@ public class MenuAjustes_Y_Pausa : MonoBehaviour {
 				}
 			
 			// Boton restaurar pulsado - Restaura los valores por defecto del juego
-			}else if(boton_restaurar_pulsado == cierto) {
+			}else if(boton_restaurar_pulsado) {
 				boton_restaurar_pulsado = false;
 				
 				// Activamos el guitexture de la ayuda a la direccion

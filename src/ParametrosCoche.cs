@@ -220,13 +220,11 @@ public class ParametrosCoche : MonoBehaviour {
 	//Activar o desactivar el sistema de ayuda a la conducción
 	public virtual void SetAyudaDireccion (bool b) {
 
-		bool ayuda_activada = true;
-
 		//Activar o desactivar la ayuda a la conducción
 		ayuda_direccion = b;
 
 		//Guardar en los slots de PlayerPrefs los datos nuevos
-		if (b == ayuda_activada) {
+		if (b) {
 
 			//Activar ayuda a la conducción. Guardar valor 1 en PlayerPrefs
 			PlayerPrefs.SetInt("AyudaDireccion", 1);
@@ -474,11 +472,9 @@ public class ParametrosCoche : MonoBehaviour {
 		}//Fin del else if
 
 		//Colocar la altura del centro de masa
-		float y = centro_de_masa;
-
 		Vector3 centerOfMass = gameObject.rigidbody.centerOfMass;
 
-		centerOfMass.y = y;
+		centerOfMass.y = centro_de_masa;
 
 		gameObject.rigidbody.centerOfMass = centerOfMass;
 
@@ -540,92 +536,72 @@ public class ParametrosCoche : MonoBehaviour {
 		for (int i = 0; i < array_wheel_colliders.Length; i++) {
 			
 			//Colocar el extremum slip para qué punto de influencia de la curva de fricción se empezará a penalizar la fricción
-			float extremum_slip = curva_de_friccion.forward_friction_extremum_slip;
-
 			WheelFrictionCurve wheelFriction = array_wheel_colliders[i].forwardFriction;
 
-			wheelFriction.extremumSlip = extremum_slip;
+			wheelFriction.extremumSlip = curva_de_friccion.forward_friction_extremum_slip;
 
 			array_wheel_colliders[i].forwardFriction = wheelFriction;
 			
 			//Colocar el valor punta de fricción máximo
-			float extremum_value = curva_de_friccion.forward_friction_extremum_value;
-
 			wheelFriction = array_wheel_colliders[i].forwardFriction;
 
-			wheelFriction.extremumValue = extremum_value;
+			wheelFriction.extremumValue = curva_de_friccion.forward_friction_extremum_value;
 
 			array_wheel_colliders[i].forwardFriction = wheelFriction;
 
 			//Colocar en qué punto la curva de fricción empieza a estabilizarse
-			float forward_friction_asymptote_slip = curva_de_friccion.forward_friction_asymptote_slip;
-
 			wheelFriction = array_wheel_colliders[i].forwardFriction;
 
-			wheelFriction.asymptoteSlip = forward_friction_asymptote_slip;
+			wheelFriction.asymptoteSlip = curva_de_friccion.forward_friction_asymptote_slip;
 
 			array_wheel_colliders[i].forwardFriction = wheelFriction;
 			
 			//Colocar el valor de fricción a partir del momento en que el "asymptote" comience a estabilizarse
-			float asymptote_value = curva_de_friccion.forward_friction_asymptote_value;
-
 			wheelFriction = array_wheel_colliders[i].forwardFriction;
 
-			wheelFriction.asymptoteValue = asymptote_value;
+			wheelFriction.asymptoteValue = curva_de_friccion.forward_friction_asymptote_value;
 			
 			array_wheel_colliders[i].forwardFriction = wheelFriction;
 
 			//Colocar la rigidez de la fricción
-			float forward_friction_stiffness_factor = curva_de_friccion.forward_friction_stiffness_factor;
-
 			wheelFriction = array_wheel_colliders[i].forwardFriction;
 
-			wheelFriction.stiffness = forward_friction_stiffness_factor;
+			wheelFriction.stiffness = curva_de_friccion.forward_friction_stiffness_factor;
 			
 			array_wheel_colliders[i].forwardFriction = wheelFriction;
 
 			//Sideways friction
-			float sideways_friction_extremum_slip = curva_de_friccion.sideways_friction_extremum_slip;
-
 			wheelFriction = array_wheel_colliders[i].sidewaysFriction;
 
-			wheelFriction.extremumSlip = sideways_friction_extremum_slip;
+			wheelFriction.extremumSlip = curva_de_friccion.sideways_friction_extremum_slip;
 
 			array_wheel_colliders[i].sidewaysFriction = wheelFriction;
 			
 			//Colocar el valor punta de fricción máximo
-			float sideways_friction_extremum_value = curva_de_friccion.sideways_friction_extremum_value;
-
 			wheelFriction = array_wheel_colliders[i].sidewaysFriction;
 
-			wheelFriction.extremumValue = sideways_friction_extremum_value;
+			wheelFriction.extremumValue = curva_de_friccion.sideways_friction_extremum_value;
 
 			array_wheel_colliders[i].sidewaysFriction = wheelFriction;
 			
 			//Colocar en qué punto la curva de fricción empieza a estabilizarse
-			float sideways_friction_asymptote_slip = curva_de_friccion.sideways_friction_asymptote_slip;
-
 			wheelFriction = array_wheel_colliders[i].sidewaysFriction;
 
-			wheelFriction.asymptoteSlip = sideways_friction_asymptote_slip;
+			wheelFriction.asymptoteSlip = curva_de_friccion.sideways_friction_asymptote_slip;
 
 			array_wheel_colliders[i].sidewaysFriction = wheelFriction;
 			
 			//Colocar el valor de fricción a partir del momento en que el "asymptote" comience a estabilizarse
-			float sideways_friction_asymptote_value = curva_de_friccion.sideways_friction_asymptote_value;
-
 			wheelFriction = array_wheel_colliders[i].sidewaysFriction;
 
-			wheelFriction.asymptoteValue = sideways_friction_asymptote_value;
+			wheelFriction.asymptoteValue = curva_de_friccion.sideways_friction_asymptote_value;
 			
 			array_wheel_colliders[i].sidewaysFriction = wheelFriction;
 
 			//Colocar la rigidez de la fricción
-			float sideways_friction_stiffness_factor = curva_de_friccion.sideways_friction_stiffness_factor;
-
 			wheelFriction = array_wheel_colliders[i].sidewaysFriction;
 
-			wheelFriction.stiffness = sideways_friction_stiffness_factor;
+			wheelFriction.stiffness = curva_de_friccion.sideways_friction_stiffness_factor;
 			
 			array_wheel_colliders[i].sidewaysFriction = wheelFriction;	
 
@@ -655,20 +631,16 @@ public class ParametrosCoche : MonoBehaviour {
 					//Toda la curva de fricción se verá incrementada si aumentamos el valor del factor de rígidez de la fricción
 
 					//Colocar la rigidez de la fricción Forward
-					float forward_friction_stiffness_factor = curva_de_friccion.forward_friction_stiffness_factor;
-
 					WheelFrictionCurve wheelFriction = array_wheel_colliders[i].forwardFriction;
 
-					wheelFriction.stiffness = forward_friction_stiffness_factor;
+					wheelFriction.stiffness = curva_de_friccion.forward_friction_stiffness_factor;
 			
 					array_wheel_colliders[i].forwardFriction = wheelFriction;
 
 					//Colocar la rigidez de la fricción Sideways
-					float sideways_friction_stiffness_factor = curva_de_friccion.sideways_friction_stiffness_factor;
-
 					wheelFriction = array_wheel_colliders[i].sidewaysFriction;
 
-					wheelFriction.stiffness = sideways_friction_stiffness_factor;
+					wheelFriction.stiffness = curva_de_friccion.sideways_friction_stiffness_factor;
 
 					array_wheel_colliders[i].sidewaysFriction = wheelFriction;
 
@@ -676,20 +648,16 @@ public class ParametrosCoche : MonoBehaviour {
 				else {
 
 					//Colocar la rigidez de la fricción Forward
-					float forward_friction_stiffness_factor = curva_de_friccion.forward_friction_stiffness_factor * factor_stiffness_friccion_frontal_superficies_deslizantes;
-
 					WheelFrictionCurve wheelFriction = array_wheel_colliders[i].forwardFriction;
 
-					wheelFriction.stiffness = forward_friction_stiffness_factor;
+					wheelFriction.stiffness = curva_de_friccion.forward_friction_stiffness_factor * factor_stiffness_friccion_frontal_superficies_deslizantes;
 			
 					array_wheel_colliders[i].forwardFriction = wheelFriction;
 
 					//Colocar la rigidez de la fricción Sideways
-					float sideways_friction_stiffness_factor = curva_de_friccion.sideways_friction_stiffness_factor * factor_stiffness_friccion_lateral_superficies_deslizantes;
-
 					wheelFriction = array_wheel_colliders[i].sidewaysFriction;
 
-					wheelFriction.stiffness = sideways_friction_stiffness_factor;
+					wheelFriction.stiffness = curva_de_friccion.sideways_friction_stiffness_factor * factor_stiffness_friccion_lateral_superficies_deslizantes;
 
 					array_wheel_colliders[i].sidewaysFriction = wheelFriction;
 
@@ -701,11 +669,9 @@ public class ParametrosCoche : MonoBehaviour {
 				//Colocar las propiedades de los wheel-colliders para ser máximo de inestables para la realización del trompo
 
 				//Colocar la rigidez de la fricción Forward
-				float forward_friction_stiffness_factor = curva_de_friccion.forward_friction_stiffness_factor * factor_stiffness_friccion_frontal_trompo;
-
 				WheelFrictionCurve wheelFriction = array_wheel_colliders[i].forwardFriction;
 
-				wheelFriction.stiffness = forward_friction_stiffness_factor;
+				wheelFriction.stiffness = curva_de_friccion.forward_friction_stiffness_factor * factor_stiffness_friccion_frontal_trompo;
 			
 				array_wheel_colliders[i].forwardFriction = wheelFriction;
 
@@ -713,11 +679,9 @@ public class ParametrosCoche : MonoBehaviour {
 				if (i < 2) {
 
 					//En las ruedas delanteras
-					float sideways_friction_stiffness_factor = curva_de_friccion.sideways_friction_stiffness_factor * factor_stiffness_friccion_lateral_trompo;
-
 					wheelFriction = array_wheel_colliders[i].sidewaysFriction;
 
-					wheelFriction.stiffness = sideways_friction_stiffness_factor;
+					wheelFriction.stiffness = curva_de_friccion.sideways_friction_stiffness_factor * factor_stiffness_friccion_lateral_trompo;
 
 					array_wheel_colliders[i].sidewaysFriction = wheelFriction;
 
@@ -725,11 +689,9 @@ public class ParametrosCoche : MonoBehaviour {
 				else {
 
 					//En las ruedas traseras
-					float sideways_friction_stiffness_factor = (curva_de_friccion.sideways_friction_stiffness_factor * factor_stiffness_friccion_lateral_trompo) * 0.5f;
-
 					wheelFriction = array_wheel_colliders[i].sidewaysFriction;
 
-					wheelFriction.stiffness = sideways_friction_stiffness_factor;
+					wheelFriction.stiffness = (curva_de_friccion.sideways_friction_stiffness_factor * factor_stiffness_friccion_lateral_trompo) * 0.5f;
 				
 					array_wheel_colliders[i].sidewaysFriction = wheelFriction;
 
@@ -741,20 +703,16 @@ public class ParametrosCoche : MonoBehaviour {
 				//Colocar las propiedades de los wheel-colliders para ser algo más inestables para la realización del derrape y del drifting
 
 				//Colocar la rigidez de la fricción Forward
-				float forward_friction_stiffness_factor = curva_de_friccion.forward_friction_stiffness_factor;
-
 				WheelFrictionCurve wheelFriction = array_wheel_colliders[i].forwardFriction;
 
-				wheelFriction.stiffness = forward_friction_stiffness_factor;
+				wheelFriction.stiffness = curva_de_friccion.forward_friction_stiffness_factor;
 			
 				array_wheel_colliders[i].forwardFriction = wheelFriction;
 
 				//Colocar la rigidez de la fricción Sideways
-				float sideways_friction_stiffness_factor = curva_de_friccion.sideways_friction_stiffness_factor * factor_stiffness_friccion_lateral_drifting;
-
 				wheelFriction = array_wheel_colliders[i].sidewaysFriction;
 					
-				wheelFriction.stiffness = sideways_friction_stiffness_factor;
+				wheelFriction.stiffness = curva_de_friccion.sideways_friction_stiffness_factor * factor_stiffness_friccion_lateral_drifting;
 
 				array_wheel_colliders[i].sidewaysFriction = wheelFriction;
 

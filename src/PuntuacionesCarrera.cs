@@ -190,8 +190,6 @@ public class PuntuacionesCarrera : MonoBehaviour {
 	 * 
 	 * */	
 	public virtual void EstablecerPuntuaciones() {
-		bool cierto = true;
-		
 		array_puntuaciones_posicion_players = new int[12];
 			
 		// Puntuación extra por cada enemigo eliminado en la carrera
@@ -280,7 +278,7 @@ public class PuntuacionesCarrera : MonoBehaviour {
 			
 			// En caso de destrucción o abandono - Puntuación igual a 0
 			if(contador == 0) {
-				if((VariablesGlobales.abandono == cierto) || (VariablesGlobales.destruido == cierto)){
+				if(VariablesGlobales.abandono || VariablesGlobales.destruido){
 					array_puntuaciones_posicion_players[contador] = 0;
 					
 					PlayerPrefs.SetInt("PUNTUACION_PLAYER_" + 0 + "_DIA_" + PlayerPrefs.GetInt("DiaActual", 0), 0);

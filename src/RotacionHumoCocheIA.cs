@@ -4,9 +4,8 @@ public class RotacionHumoCocheIA : MonoBehaviour {
 
 	public void Update(){
 		
-		float temp = -90;
 		Vector3 vector =  transform.eulerAngles;
-		vector.x = temp;
+		vector.x = -90;
 		transform.eulerAngles = vector;
 	}
 }

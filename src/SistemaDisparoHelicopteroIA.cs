@@ -41,11 +41,9 @@ public class SistemaDisparoHelicopteroIA : MonoBehaviour
 
     public virtual void Update()
     {
-        bool activo;
-        activo = true;
         for (int i = 0; i < array_scripts_helicopteros.Length; i++)
         {
-            if (array_scripts_helicopteros[i].GetDisparando() && array_scripts_helicopteros[i].enabled == activo)
+            if (array_scripts_helicopteros[i].GetDisparando() && array_scripts_helicopteros[i].enabled)
             {
                 helicoptero_disparando = true;
                 break;
