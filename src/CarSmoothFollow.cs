@@ -25,8 +25,8 @@ public class CarSmoothFollow : MonoBehaviour
         control = PlayerPrefs.GetString("Control", "Botones");
         script_gestionar_salida = ((GestionarSalida)GameObject.Find("GameLogic").GetComponent(typeof(GestionarSalida)));
         target = GameObject.Find("ObjetivoCamaraExterior").transform;
-        GameObject gameObject = GameObject.FindGameObjectWithTag("Player");
-        rigidbody_target = gameObject.GetComponent<Rigidbody>();
+        GameObject player = GameObject.FindGameObjectWithTag("Player");
+        rigidbody_target = player.GetComponent<Rigidbody>();
         transform.rotation = target.transform.rotation;
         altura = 1.5f;
         distancia = 5;

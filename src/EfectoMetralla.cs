@@ -21,8 +21,8 @@ public class EfectoMetralla : MonoBehaviour {
 
 		for(int i=0; i<array_metralla.Length; i++){
 
-			int var_ajuste=((int)(UnityEngine.Random.Range(1, max_size_metralla)));
-			array_metralla[i].transform.localScale=new Vector3(var_ajuste, var_ajuste, var_ajuste);
+			int escala=((int)(UnityEngine.Random.Range(1, max_size_metralla)));
+			array_metralla[i].transform.localScale=new Vector3(escala, escala, escala);
 		}
 	}
 

@@ -29,12 +29,12 @@ public class EscenaListadoClasificacion : MonoBehaviour
 		matriz_puntuaciones= new int[12,18];
 		//Cargar desde PlayerPrefs==
 		string clave=String.Empty;
-		for(int i6=0;i6<12;i6++)
+		for(int i=0;i<12;i++)
 		{
-		for(int j8=0;j8<18;j8++)
+		for(int j=0;j<18;j++)
 		{
-		clave="PUNTUACION_PLAYER_"+i6+"_DIA_"+(j8+1);
-		matriz_puntuaciones[i6,j8]=PlayerPrefs.GetInt(clave);
+		clave="PUNTUACION_PLAYER_"+i+"_DIA_"+(j+1);
+		matriz_puntuaciones[i,j]=PlayerPrefs.GetInt(clave);
 		}
 		}
 		array_puntuaciones_totales=new int[12];
@@ -110,34 +110,34 @@ public class EscenaListadoClasificacion : MonoBehaviour
 		GUILayout.EndHorizontal();
 		
 		//---
-		for(int i5=0;i5<12;i5++)
+		for(int i=0;i<12;i++)
 		{
 			GUILayout.BeginHorizontal();
 			GUI.skin=mi_skin_tabla;
 			//nombre=player-Nombre del player
-			if(i5==0)GUILayout.Label(nombre_player,GUILayout.Width(ancho_fila*2));
-			else GUILayout.Label(VariablesGlobales.array_nombres_pilotos[i5-1],GUILayout.Width(ancho_fila*2));
+			if(i==0)GUILayout.Label(nombre_player,GUILayout.Width(ancho_fila*2));
+			else GUILayout.Label(VariablesGlobales.array_nombres_pilotos[i-1],GUILayout.Width(ancho_fila*2));
 			
-			GUILayout.Label(""+matriz_puntuaciones[i5,0],GUILayout.Width(ancho_fila));
-			GUILayout.Label(""+matriz_puntuaciones[i5,1],GUILayout.Width(ancho_fila));
-			GUILayout.Label(""+matriz_puntuaciones[i5,2],GUILayout.Width(ancho_fila));
-			GUILayout.Label(""+matriz_puntuaciones[i5,3],GUILayout.Width(ancho_fila));
-			GUILayout.Label(""+matriz_puntuaciones[i5,4],GUILayout.Width(ancho_fila));
-			GUILayout.Label(""+matriz_puntuaciones[i5,5],GUILayout.Width(ancho_fila));
-			GUILayout.Label(""+matriz_puntuaciones[i5,6],GUILayout.Width(ancho_fila));
-			GUILayout.Label(""+matriz_puntuaciones[i5,7],GUILayout.Width(ancho_fila));
-			GUILayout.Label(""+matriz_puntuaciones[i5,8],GUILayout.Width(ancho_fila));
-			GUILayout.Label(""+matriz_puntuaciones[i5,9],GUILayout.Width(ancho_fila));
-			GUILayout.Label(""+matriz_puntuaciones[i5,10],GUILayout.Width(ancho_fila));
-			GUILayout.Label(""+matriz_puntuaciones[i5,11],GUILayout.Width(ancho_fila));
-			GUILayout.Label(""+matriz_puntuaciones[i5,12],GUILayout.Width(ancho_fila));
-			GUILayout.Label(""+matriz_puntuaciones[i5,13],GUILayout.Width(ancho_fila));
-			GUILayout.Label(""+matriz_puntuaciones[i5,14],GUILayout.Width(ancho_fila));
-			GUILayout.Label(""+matriz_puntuaciones[i5,15],GUILayout.Width(ancho_fila));
-			GUILayout.Label(""+matriz_puntuaciones[i5,16],GUILayout.Width(ancho_fila));
-			GUILayout.Label(""+matriz_puntuaciones[i5,17],GUILayout.Width(ancho_fila));
+			GUILayout.Label(""+matriz_puntuaciones[i,0],GUILayout.Width(ancho_fila));
+			GUILayout.Label(""+matriz_puntuaciones[i,1],GUILayout.Width(ancho_fila));
+			GUILayout.Label(""+matriz_puntuaciones[i,2],GUILayout.Width(ancho_fila));
+			GUILayout.Label(""+matriz_puntuaciones[i,3],GUILayout.Width(ancho_fila));
+			GUILayout.Label(""+matriz_puntuaciones[i,4],GUILayout.Width(ancho_fila));
+			GUILayout.Label(""+matriz_puntuaciones[i,5],GUILayout.Width(ancho_fila));
+			GUILayout.Label(""+matriz_puntuaciones[i,6],GUILayout.Width(ancho_fila));
+			GUILayout.Label(""+matriz_puntuaciones[i,7],GUILayout.Width(ancho_fila));
+			GUILayout.Label(""+matriz_puntuaciones[i,8],GUILayout.Width(ancho_fila));
+			GUILayout.Label(""+matriz_puntuaciones[i,9],GUILayout.Width(ancho_fila));
+			GUILayout.Label(""+matriz_puntuaciones[i,10],GUILayout.Width(ancho_fila));
+			GUILayout.Label(""+matriz_puntuaciones[i,11],GUILayout.Width(ancho_fila));
+			GUILayout.Label(""+matriz_puntuaciones[i,12],GUILayout.Width(ancho_fila));
+			GUILayout.Label(""+matriz_puntuaciones[i,13],GUILayout.Width(ancho_fila));
+			GUILayout.Label(""+matriz_puntuaciones[i,14],GUILayout.Width(ancho_fila));
+			GUILayout.Label(""+matriz_puntuaciones[i,15],GUILayout.Width(ancho_fila));
+			GUILayout.Label(""+matriz_puntuaciones[i,16],GUILayout.Width(ancho_fila));
+			GUILayout.Label(""+matriz_puntuaciones[i,17],GUILayout.Width(ancho_fila));
 
-			GUILayout.Label(""+array_puntuaciones_totales[i5],GUILayout.Width(ancho_fila));
+			GUILayout.Label(""+array_puntuaciones_totales[i],GUILayout.Width(ancho_fila));
 			
 			GUILayout.EndHorizontal();
 		}

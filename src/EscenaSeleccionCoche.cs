@@ -108,16 +108,16 @@ public virtual void Update ()
 				else if (boton_flecha_derecha.HitTest(input_position))	
 				{
 					boton_flecha_derecha_pulsado=true;
-					Color c1 = boton_flecha_derecha.color;
-					c1.a=luminosidad_boton_pulsado;
-					boton_flecha_derecha.color=c1;
+					Color color = boton_flecha_derecha.color;
+					color.a=luminosidad_boton_pulsado;
+					boton_flecha_derecha.color=color;
 				}
 				else if (boton_flecha_izquierda.HitTest(input_position))	
 				{	
 					boton_flecha_izquierda_pulsado=true;
-					Color c1 = boton_flecha_izquierda.color;
-					c1.a=luminosidad_boton_pulsado;
-					boton_flecha_izquierda.color=c1;
+					Color color = boton_flecha_izquierda.color;
+					color.a=luminosidad_boton_pulsado;
+					boton_flecha_izquierda.color=color;
 				}
 
 			}
@@ -155,9 +155,9 @@ public virtual void Update ()
 		else if (boton_flecha_derecha_pulsado)
 		{	
 			boton_flecha_derecha_pulsado=false;
-			Color c1 = boton_flecha_derecha.color;
-			c1.a=luminosidad_boton;
-			boton_flecha_derecha.color=c1;
+			Color color = boton_flecha_derecha.color;
+			color.a=luminosidad_boton;
+			boton_flecha_derecha.color=color;
 			efecto_sonido_boton.PlayOneShot(clip_sonido_boton, 1);
 
 			if (contador_coche==array_modelos_coches.Length-1) 
@@ -175,9 +175,9 @@ public virtual void Update ()
 		else if (boton_flecha_izquierda_pulsado)
 		{
 			boton_flecha_izquierda_pulsado=false;
-			Color c1 = boton_flecha_izquierda.color;
-			c1.a=luminosidad_boton;
-			boton_flecha_izquierda.color=c1;
+			Color color = boton_flecha_izquierda.color;
+			color.a=luminosidad_boton;
+			boton_flecha_izquierda.color=color;
 			efecto_sonido_boton.PlayOneShot(clip_sonido_boton, 1);
 
 			if (contador_coche==0) 
@@ -252,9 +252,9 @@ public virtual void MostrarModeloCoche (int numero_coche)
 	{
 		array_modelos_coches[i].SetActive(false);
 
-		Vector3 v1 = array_modelos_coches[i].transform.position;
-		v1.y=0.7f;
-		array_modelos_coches[i].transform.position=v1;
+		Vector3 posicion = array_modelos_coches[i].transform.position;
+		posicion.y=0.7f;
+		array_modelos_coches[i].transform.position=posicion;
 
 	}
 	

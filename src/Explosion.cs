@@ -18,11 +18,11 @@ public class Explosion : MonoBehaviour {
 
 	public virtual void OnEnable(){
 
-		Collider[] array=Physics.OverlapSphere(transform.position, radio_explosion);
-		foreach(Collider var_collider in array)
-		if(var_collider.rigidbody)
-		if((var_collider.gameObject.tag!="Player") || ((var_collider.gameObject.tag=="Player") && !VariablesGlobales.ventaja_inmune_explosiones))
-		var_collider.rigidbody.AddExplosionForce(fuerza_explosion, transform.position, radio_explosion, 3);
+		Collider[] colliders=Physics.OverlapSphere(transform.position, radio_explosion);
+		foreach(Collider hit in colliders)
+		if(hit.rigidbody)
+		if((hit.gameObject.tag!="Player") || ((hit.gameObject.tag=="Player") && !VariablesGlobales.ventaja_inmune_explosiones))
+		hit.rigidbody.AddExplosionForce(fuerza_explosion, transform.position, radio_explosion, 3);
 
 		if(efecto_humo)
 		StartCoroutine(ActivarHumo());

@@ -42,7 +42,7 @@ public class GameLogic : MonoBehaviour
 	public static int[] array_variables_contador = new int[12];
 
 	// Marca la posición actual en el transcurso de la carrera
-	private int i = 1;
+	private int punto_control_actual = 1;
 	
 	// Variable que guarda la vuelta que se está corriendo
 	private int lap = 1;
@@ -160,57 +160,57 @@ public class GameLogic : MonoBehaviour
 		/* - ACTUALIZAR POSICIÓN PLAYER - */
 		
 		// Si el jugador está corriendo en su vuelta correspondiente y no se ha terminado la carrera
-		if (array_variables_contador[0] == i && !final_carrera) {
+		if (array_variables_contador[0] == punto_control_actual && !final_carrera) {
 			
 			// Definimos la posicion actual
 			posicion_carrera_player = 1;
 			
 			// Sumamos una posición por cada enemigo que va por delante
-			if (array_variables_contador[1] >= i){
+			if (array_variables_contador[1] >= punto_control_actual){
 				posicion_carrera_player++;
 			}
-			if (array_variables_contador[2] >= i){
+			if (array_variables_contador[2] >= punto_control_actual){
 				posicion_carrera_player++;
 			}
-			if (array_variables_contador[3] >= i){
+			if (array_variables_contador[3] >= punto_control_actual){
 				posicion_carrera_player++;
 			}
-			if (array_variables_contador[4] >= i){
+			if (array_variables_contador[4] >= punto_control_actual){
 				posicion_carrera_player++;
 			}
-			if (array_variables_contador[5] >= i){
+			if (array_variables_contador[5] >= punto_control_actual){
 				posicion_carrera_player++;
 			}
-			if (array_variables_contador[6] >= i){
+			if (array_variables_contador[6] >= punto_control_actual){
 				posicion_carrera_player++;
 			}
-			if (array_variables_contador[7] >= i){
+			if (array_variables_contador[7] >= punto_control_actual){
 				posicion_carrera_player++;
 			}
-			if (array_variables_contador[8] >= i){
+			if (array_variables_contador[8] >= punto_control_actual){
 				posicion_carrera_player++;
 			}
-			if (array_variables_contador[9] >= i){
+			if (array_variables_contador[9] >= punto_control_actual){
 				posicion_carrera_player++;
 			}
-			if (array_variables_contador[10] >= i){
+			if (array_variables_contador[10] >= punto_control_actual){
 				posicion_carrera_player++;
 			}
-			if (array_variables_contador[11] >= i){
+			if (array_variables_contador[11] >= punto_control_actual){
 				posicion_carrera_player++;
 			}
 			
 			// Si al llegar a este punto es a la ultima vuelta del array de coches
-			if(i == (10 * (numero_vueltas_carrera - 1)) + 1){
+			if(punto_control_actual == (10 * (numero_vueltas_carrera - 1)) + 1){
 				script_informacion_gui_carrera.MostrarNuevoMensaje(TextoJuego.ultima_vuelta, 2, icono_master_info);
 			}
-			if(i == (10 * numero_vueltas_carrera) + 1){
+			if(punto_control_actual == (10 * numero_vueltas_carrera) + 1){
 				script_informacion_gui_carrera.MostrarNuevoMensaje(TextoJuego.final_carrera, 2, icono_master_info);
 			}
 			
 			
 			// Si nos encontramos en el punto donde se produce la nueva vuelta
-			if(i == 10 * lap + 1){
+			if(punto_control_actual == 10 * lap + 1){
 				lap++;
 				// Activa un nuevo enemigo en cada vuelta
 				script_gestion_enemigos.ActivarEnemigoAleatorio(lap);
@@ -229,7 +229,7 @@ public class GameLogic : MonoBehaviour
 				}
 			}
 			
-			i++;
+			punto_control_actual++;
 		}
 		// Controlaremos la finalización de la carrear desde el módulo Game Logic
 		if(!final_carrera){

@@ -81,8 +81,8 @@ public class GeneradorCiudades : MonoBehaviour
 		for(int x = 0; x < ancho; x = x + 100){
 			for(int z = 0; z < largo; z = z + 100){
 				// Este numero random hara que elija si se crea el edificio o no y crea una ciudad más aleatoria
-				int aux = UnityEngine.Random.Range(0,2);
-				if (aux == 1){
+				int crear_edificio = UnityEngine.Random.Range(0,2);
+				if (crear_edificio == 1){
 					GameObject block= (GameObject)Instantiate(array_edificios[UnityEngine.Random.Range(0,array_edificios.Length)]);
 					block.transform.position = new Vector3 (transform.position.x + x,
 															transform.position.y ,
@@ -90,9 +90,9 @@ public class GeneradorCiudades : MonoBehaviour
 					
 					
 					// Ajusta su altura
-					float adjust = UnityEngine.Random.Range(alturaMinima,alturaMaxima);
+					float altura = UnityEngine.Random.Range(alturaMinima,alturaMaxima);
 					Vector3 escala = block.transform.localScale;
-					escala.y = adjust;
+					escala.y = altura;
 					block.transform.localScale = escala;
 					
 					// Lo pone como hijo de la cuidad

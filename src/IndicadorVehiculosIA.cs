@@ -95,9 +95,9 @@ public class IndicadorVehiculosIA : MonoBehaviour {
 		
 		float t = (200 - d) / 2;
 		float a = t / 10;
-		Color temp = guitexture_fondo.color;
-		temp.a = a;
-		guitexture_fondo.color = temp;
+		Color color = guitexture_fondo.color;
+		color.a = a;
+		guitexture_fondo.color = color;
 		
 		guitexture_fondo.texture = array_script_control_monoplaza_ia[indice_array_monoplaza_mas_cercano].GetTexturaCaraPiloto();
 		

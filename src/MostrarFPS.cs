@@ -7,7 +7,7 @@ public class MostrarFPS : MonoBehaviour
 	private float accum = 0; // FPS acumulados en el intervalo
 	private int   frames = 0; // Cuadros que se han pintado en el intervalo
 	private float timeleft; // Tiempo que falta para el siguiente intervalo de actualizacion
-	private string Frames;
+	private string Texto_FPS;
 	
 	float Ancho_Pantalla;
 	float Ancho_GUI_FRAMES;
@@ -44,7 +44,7 @@ public class MostrarFPS : MonoBehaviour
 			
 		if( timeleft <= 0.0 ) {
 			timeleft = updateInterval;
-			Frames = string.Empty + (accum/frames).ToString("f2");
+			Texto_FPS = string.Empty + (accum/frames).ToString("f2");
 			accum = 0.0F;
 			frames = 0;
 		}
@@ -55,6 +55,6 @@ public class MostrarFPS : MonoBehaviour
 
 		GUI.skin.label.normal.textColor = Color.black;
 		GUI.skin.label.fontSize = Screen.width / 40;
-		GUI.Label(new Rect(Posicion_X_FRAMES, Posicion_Y_FRAMES, Ancho_GUI_FRAMES, Alto_GUI_FRAMES), "FPS : " + Frames);		
+		GUI.Label(new Rect(Posicion_X_FRAMES, Posicion_Y_FRAMES, Ancho_GUI_FRAMES, Alto_GUI_FRAMES), "FPS : " + Texto_FPS);		
     }
 }

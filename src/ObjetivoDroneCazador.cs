@@ -5,7 +5,7 @@ public class ObjetivoDroneCazador : MonoBehaviour {
 	private GameObject player;
 	public float altura;
 	public float distancia;
-	private Vector3 aux;
+	private Vector3 posicion;
 
 	public void Start () {
 		player = GameObject.FindGameObjectWithTag("Player");
@@ -14,9 +14,9 @@ public class ObjetivoDroneCazador : MonoBehaviour {
 	
 	public void Update () {
 		
-		aux = player.transform.TransformPoint (0, 0, distancia);
-		aux.y = altura;
-		transform.position = aux;
+		posicion = player.transform.TransformPoint (0, 0, distancia);
+		posicion.y = altura;
+		transform.position = posicion;
 		
 	} 
 }

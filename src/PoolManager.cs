@@ -59,7 +59,7 @@ public class PoolManager : MonoBehaviour {
 
 	public virtual GameObject ActivarBullet_0(GameObject punto){
 		
-		GameObject var_bullet=null;
+		GameObject bullet=null;
 
 		for(int i=0; i<array_bullets_0.Length; i++){
 
@@ -73,12 +73,12 @@ public class PoolManager : MonoBehaviour {
 				array_bullets_0[i].rigidbody.angularVelocity=Vector3.zero;
 		
 				array_bullets_0[i].SetActive(true);
-				var_bullet=array_bullets_0[i];
+				bullet=array_bullets_0[i];
 				break;
 			}
 		}
 
-		return var_bullet;
+		return bullet;
 	}
 
 
@@ -205,7 +205,7 @@ public class PoolManager : MonoBehaviour {
 
 	public virtual GameObject ActivarMiembro_0(Vector3 posicion, Quaternion rotacion){
 
-		GameObject var_miembro=null;
+		GameObject miembro=null;
 
 		for(int i=0; i<array_miembros_0.Length; i++){
 			
@@ -219,12 +219,12 @@ public class PoolManager : MonoBehaviour {
 				array_miembros_0[i].rigidbody.angularVelocity=Vector3.zero;
 				
 				array_miembros_0[i].SetActive(true);
-				var_miembro=array_miembros_0[i];
+				miembro=array_miembros_0[i];
 				break;
 			}
 		}
 
-		return var_miembro;
+		return miembro;
 	}
 
 	public virtual void InstanciarBullets_0_Pool(){

@@ -118,51 +118,51 @@ public class PuntuacionesCarrera : MonoBehaviour {
 			array_posiciones_finales_players[i] = 0;
 		}
 		
-		Array array1 = GameLogic.array_variables_contador;
-		Array array2 = GameLogic.array_variables_contador;
+		Array array_contadores_ordenados = GameLogic.array_variables_contador;
+		Array array_contadores = GameLogic.array_variables_contador;
 		
-		array1.Sort();
+		array_contadores_ordenados.Sort();
 		
-		for(int contador = 11; contador >= 0; contador--) { // array1 -> GameLogic.array_variables_contador ordenada de forma descendente 
-			for(int contador2 = 11; contador2 >= 0; contador2--) { // array2 -> GameLogic.array_variables_contador
+		for(int contador = 11; contador >= 0; contador--) { // array_contadores_ordenados -> GameLogic.array_variables_contador ordenada de forma descendente 
+			for(int indice_player = 11; indice_player >= 0; indice_player--) { // array_contadores -> GameLogic.array_variables_contador
 				
-				if(object.Equals(array1[contador], array2[contador2]) && (array_posiciones_finales_players[contador2] == 0) ) {
+				if(object.Equals(array_contadores_ordenados[contador], array_contadores[indice_player]) && (array_posiciones_finales_players[indice_player] == 0) ) {
 				
 					if(contador == 11) {
-						array_posiciones_finales_players[contador2] = 1;
+						array_posiciones_finales_players[indice_player] = 1;
 						break;
 					} else if(contador == 10) {
-						array_posiciones_finales_players[contador2] = 2;
+						array_posiciones_finales_players[indice_player] = 2;
 						break;
 					} else if(contador == 9) {
-						array_posiciones_finales_players[contador2] = 3;
+						array_posiciones_finales_players[indice_player] = 3;
 						break;
 					} else if(contador == 8) {
-						array_posiciones_finales_players[contador2] = 4;
+						array_posiciones_finales_players[indice_player] = 4;
 						break;
 					} else if(contador == 7) {
-						array_posiciones_finales_players[contador2] = 5;
+						array_posiciones_finales_players[indice_player] = 5;
 						break;
 					} else if(contador == 6) {
-						array_posiciones_finales_players[contador2] = 6;
+						array_posiciones_finales_players[indice_player] = 6;
 						break;
 					} else if(contador == 5) {
-						array_posiciones_finales_players[contador2] = 7;
+						array_posiciones_finales_players[indice_player] = 7;
 						break;
 					} else if(contador == 4) {
-						array_posiciones_finales_players[contador2] = 8;
+						array_posiciones_finales_players[indice_player] = 8;
 						break;
 					} else if(contador == 3) {
-						array_posiciones_finales_players[contador2] = 9;
+						array_posiciones_finales_players[indice_player] = 9;
 						break;
 					} else if(contador == 2) {
-						array_posiciones_finales_players[contador2] = 10;
+						array_posiciones_finales_players[indice_player] = 10;
 						break;
 					} else if(contador == 1) {
-						array_posiciones_finales_players[contador2] = 11;
+						array_posiciones_finales_players[indice_player] = 11;
 						break;
 					} else if(contador == 0) {
-						array_posiciones_finales_players[contador2] = 12;
+						array_posiciones_finales_players[indice_player] = 12;
 						break;
 					}
 				}//END IF
