@@ -58,8 +58,7 @@ public virtual void LateUpdate ()
 	public virtual Quaternion GiroSmoothMantis (Quaternion origen, Quaternion destino, float smooth) 
 	{
 		
-		Quaternion temp = default(Quaternion);
-		return temp;
+		return default(Quaternion);
 	}
 	
 public virtual void Main () {}

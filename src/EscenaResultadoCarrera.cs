@@ -205,9 +205,7 @@ public class EscenaResultadoCarrera : MonoBehaviour
 	    form.AddField ("action", "submit_highscore");
 	    form.AddField ("name", player_name);
 	    form.AddField ("score", player_score);
-	    string url = url_highscores;
-
-        WWW w = new WWW(url, form);
+        WWW w = new WWW(url_highscores, form);
 
 	    yield return w;
 		w.Dispose();

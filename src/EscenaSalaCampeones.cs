@@ -170,9 +170,7 @@ public class EscenaSalaCampeones : MonoBehaviour
     {
         WWWForm form = new WWWForm();
         form.AddField("action", "show_highscore");
-        string url = url_highscores;
-
-        WWW w = new WWW(url, form);
+        WWW w = new WWW(url_highscores, form);
 
     	yield return w;
 		
