@@ -201,18 +201,18 @@ public class EfectosCoche : MonoBehaviour {
 	// Escape
 	public IEnumerator FuegoEscape(int n){
 		
-		float aux_volumen = Random.Range(0.05f,0.2f);		
+		float volumen = Random.Range(0.05f,0.2f);		
 		
 		if(n == 0){
 			fuego_escape.SetActive(true);
-			sound_escape.PlayOneShot(sound_escape.clip,aux_volumen);
+			sound_escape.PlayOneShot(sound_escape.clip,volumen);
 		}else if(n == 1){
 			fuego_escape.SetActive(true);
-			sound_escape.PlayOneShot(sound_escape.clip,aux_volumen);			
+			sound_escape.PlayOneShot(sound_escape.clip,volumen);			
 			
 			yield return new WaitForSeconds(0.1f);
 			
-			sound_escape.PlayOneShot(sound_escape.clip,aux_volumen);
+			sound_escape.PlayOneShot(sound_escape.clip,volumen);
 		}
 		
 		StartCoroutine(DesactivarFuegoEscape(0.2f));
